@@ -8,6 +8,11 @@ public class CameraController : MonoBehaviour
     /// </summary>
     void Start()
     {
+        setRatio();
+    }
+
+    public void setRatio()
+    {
         // set the desired aspect ratio (the values in this example are
         // hard-coded for 16:9, but you could make them into public
         // variables instead so you can set them at design time)

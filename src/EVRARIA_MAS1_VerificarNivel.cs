@@ -1,7 +1,7 @@
 using UnityEngine.SceneManagement;
 using UnityEngine;
 
-public class EVRARIA_MAS1_VerificarNivel : MonoBehaviour
+public class EVRARIA_MAS1_VerificarNivel : VerificarNivel
 {
 
     public static EVRARIA_MAS1_VerificarNivel verNivel;

@@ -27,7 +27,7 @@ public class GestorCheckScreenOverandover : MonoBehaviour
     public IEnumerator Checkthascreen(float tiempo)
     {
         yield return new WaitForSeconds(tiempo);
-        this.GetComponent<SetearCamaraAspectRatio>().setRatio();
+        this.GetComponent<CameraController>().setRatio();
         // The MAS camera is only adjusted when it exists and is not fullscreen.
         if (subcamera)
         {
