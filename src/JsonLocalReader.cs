@@ -56,7 +56,7 @@ public class JsonLocalReader : MonoBehaviour
             case "LINUX":
                 sufijo_OS = "lin";
                 path = Application.dataPath + "/Json/" + file;
-                MASpath = Application.dataPath + "/Resources/Data/MAS/";
+                MASpath = Application.dataPath + "/MAS/";
                 break;
         }
 
