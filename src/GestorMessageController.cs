@@ -67,6 +67,7 @@ public class GestorMessageController : MonoBehaviour
 
     public void closeApp()
     {
+        Application.Quit();
     }
 
     public void doAction()
