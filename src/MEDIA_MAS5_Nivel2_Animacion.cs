@@ -131,7 +131,7 @@ public class MEDIA_MAS5_Nivel2_Animacion : MonoBehaviour
     {
         gestionDeClaseDespuesDeRecursoActivado = true;
 
-        GetComponent<MEDIA_MAS5_Nivel2Manager>().BorrarFichas();
+        GetComponent<MEDIA_MAS5_Nivel1Manager>().NuevaSecuencia();
 
         canvasAnimacion.SetActive(true);
 

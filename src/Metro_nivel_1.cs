@@ -11,9 +11,3 @@ internal class Lugar
     public string nombre;
     public int[] precios;
 }
-
-internal class PosBotones
-{
-    public float x;
-    public float z;
-}

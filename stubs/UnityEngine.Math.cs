@@ -194,6 +194,8 @@ namespace UnityEngine
     {
         public float x, y, width, height;
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+        public Vector2 min => new Vector2(x, y);
+        public Vector2 max => new Vector2(x + width, y + height);
         public float xMin => x;
         public float yMin => y;
         public float xMax => x + width;

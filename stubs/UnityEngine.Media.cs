@@ -43,6 +43,7 @@ namespace UnityEngine
         public void Play(string state) => Play(state, -1, 0f);
         public void Play(string state, int layer) => Play(state, layer, 0f);
         public void Play(string state, int layer, float normalizedTime) { currentState = state; this.normalizedTime = normalizedTime; }
+        public void Play(int stateHash) => Play(stateHash.ToString());
         public void SetTrigger(string name) => triggers.Add(name);
         public void SetBool(string name, bool value) => bools[name] = value;
         public bool GetBool(string name) => bools.TryGetValue(name, out bool v) && v;
@@ -68,6 +69,8 @@ namespace UnityEngine
         public Color color = Color.white;
         public int sortingOrder;
     }
+
+    public class MeshRenderer : Behaviour { public Material material; }
 
     public class LineRenderer : Behaviour
     {

@@ -79,6 +79,11 @@ namespace UnityEngine
             if (space == Space.Self) Rotate(euler);
             else rotation = Quaternion.Euler(euler) * rotation;
         }
+        public void Rotate(Vector3 axis, float angle, Space space)
+        {
+            if (space == Space.Self) Rotate(axis, angle);
+            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
+        }
         public void Translate(Vector3 move) => position += rotation * move;
         public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
 
@@ -110,5 +115,15 @@ namespace UnityEngine
             if (axis == Axis.Horizontal) sizeDelta.x = size; else sizeDelta.y = size;
         }
         public enum Axis { Horizontal, Vertical }
+    }
+
+    public static class RectTransformUtility
+    {
+        // A plain mapping: the screen point taken as a world point, into the rectangle's local space.
+        public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera camera, out Vector2 localPoint)
+        {
+            localPoint = rect.InverseTransformPoint(screenPoint);
+            return true;
+        }
     }
 }

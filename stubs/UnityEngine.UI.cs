@@ -78,7 +78,7 @@ namespace UnityEngine.AI
         public float speed = 3.5f;
         public float stoppingDistance;
         public bool isStopped;
-        public Vector3 velocity { get; private set; }
+        public Vector3 velocity { get; set; }
         public Vector3 destination { get => hasTarget ? target : transform.position; set { target = value; hasTarget = true; } }
         public bool SetDestination(Vector3 point) { destination = point; return true; }
         public float remainingDistance => hasTarget ? Vector3.Distance(transform.position, target) : 0f;

@@ -2,6 +2,9 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using SituacionesNivel1 = MAS1.SND_MAS1_SituacionesNivel1;
+using SituacionesNivel2 = MAS1.SND_MAS1_SituacionesNivel2;
+using SituacionesNivel3 = MAS1.SND_MAS1_SituacionesNivel3;
 
 namespace MAS1 
 {
