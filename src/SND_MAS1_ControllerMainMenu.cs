@@ -89,12 +89,12 @@ public class SND_MAS1_ControllerMainMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Only plays the hide animation. The panel object is turned off later through
-    /// ApagarPanelInstrucciones.
+    /// Plays the hide animation, then turns the panel object off once it has run.
     /// </summary>
     public void EsconderInstruccion()
     {
         animImagenInstruccion.SetTrigger("esconder");
+        StartCoroutine(ApagarPanel());
     }
 
     void ApagarPanelGameObject()

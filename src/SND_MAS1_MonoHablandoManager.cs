@@ -36,5 +36,6 @@ public class SND_MAS1_MonoHablandoManager : MonoBehaviour
 
     public void PlayClipAudipUno()
     {
+        PlayClipAudio(clipsParaUsar[0]);
     }
 }

@@ -14,6 +14,7 @@ public class SND_MAS1_SonidosManager : MonoBehaviour
 
     bool primeroElEcho = false;
     bool yaSeHizoPlayAAlgo = false;
+    bool yaSeHizoPlayAlSegundo = false;
 
     void Start()
     {
@@ -32,10 +33,11 @@ public class SND_MAS1_SonidosManager : MonoBehaviour
         // 3.
         timerSonidosMonos -= Time.deltaTime;
 
-        // yaSeHizoPlayAAlgo is never set to true here, so the block runs again on every frame
-        // below 10.
+        // yaSeHizoPlayAAlgo marks the first play of the cycle, so it happens once and the second
+        // one can follow below 3.
         if (timerSonidosMonos < 10 && yaSeHizoPlayAAlgo == false)
         {
+            yaSeHizoPlayAAlgo = true;
             if (primeroElEcho == true)
             {
                 // Turning off and on again restarts any component that plays on enable.
@@ -49,8 +51,9 @@ public class SND_MAS1_SonidosManager : MonoBehaviour
             }
         }
 
-        if (timerSonidosMonos < 3 && yaSeHizoPlayAAlgo == true)
+        if (timerSonidosMonos < 3 && yaSeHizoPlayAAlgo == true && yaSeHizoPlayAlSegundo == false)
         {
+            yaSeHizoPlayAlSegundo = true;
             if (primeroElEcho == false)
             {
                 sonidoMonoEcho.SetActive(false);
@@ -74,6 +77,7 @@ public class SND_MAS1_SonidosManager : MonoBehaviour
     {
         ElegirPrimerSonido();
         yaSeHizoPlayAAlgo = false;
+        yaSeHizoPlayAlSegundo = false;
         timerSonidosMonos = timerSonidoMonosConst;
     }
 

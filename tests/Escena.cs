@@ -5,10 +5,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading.Tasks;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using Xunit;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -25,8 +27,10 @@ public abstract class Escena : IDisposable
 
     public virtual void Dispose()
     {
+        var errores = Host.Exceptions.ToArray();
         Host.Reset();
         Directory.Delete(data, true);
+        Assert.Empty(errores);
     }
 
     protected void Archivo(string json) => File.WriteAllText(data + "/Json/file.json", json);
@@ -52,6 +56,47 @@ public abstract class Escena : IDisposable
         mensaje.ButtonCancel = new GameObject("ButtonCancel", typeof(Button));
         mensaje.gameObject.SetActive(false);
         return mensaje;
+    }
+
+    // A field as the scene or the script holds it, public or not.
+    protected static object Campo(object o, string nombre) => Buscar(o, nombre).GetValue(o);
+    protected static void Poner(object o, string nombre, object valor) => Buscar(o, nombre).SetValue(o, valor);
+    static FieldInfo Buscar(object o, string nombre)
+    {
+        for (Type t = o.GetType(); t != null; t = t.BaseType)
+            if (t.GetField(nombre, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) is FieldInfo f) return f;
+        throw new ArgumentException(nombre);
+    }
+
+    // Wires every empty scene reference of a script (objects, components, sprites; arrays get
+    // `largo` of them) to a new placeholder, as the scene's own objects would be.
+    protected static void Cablear(Component c, int largo = 5)
+    {
+        for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                object v = f.GetValue(c);
+                Type tipo = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+                if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || !typeof(UnityEngine.Object).IsAssignableFrom(tipo)
+                    || v != null && !(v is Array a && a.Length == 0)) continue;
+                object Nuevo(string n) => tipo == typeof(GameObject) ? new GameObject(n)
+                    : typeof(Component).IsAssignableFrom(tipo) ? new GameObject(n).AddComponent(tipo) : Activator.CreateInstance(tipo);
+                if (!f.FieldType.IsArray) { f.SetValue(c, Nuevo(f.Name)); continue; }
+                var arreglo = Array.CreateInstance(tipo, largo);
+                for (int i = 0; i < largo; i++) arreglo.SetValue(Nuevo(f.Name + i), i);
+                f.SetValue(c, arreglo);
+            }
+    }
+
+    // A blank PNG placeholder: only the signature and the header that gives its size.
+    protected static void Png(string ruta, int ancho, int alto)
+    {
+        Directory.CreateDirectory(Path.GetDirectoryName(ruta));
+        var bytes = new byte[33];
+        new byte[] { 137, 80, 78, 71, 13, 10, 26, 10, 0, 0, 0, 13, 73, 72, 68, 82 }.CopyTo(bytes, 0);
+        BitConverter.GetBytes(IPAddress.HostToNetworkOrder(ancho)).CopyTo(bytes, 16);
+        BitConverter.GetBytes(IPAddress.HostToNetworkOrder(alto)).CopyTo(bytes, 20);
+        File.WriteAllBytes(ruta, bytes);
     }
 
     // A free port on this machine, for a server that is started or, to be offline, left closed.

@@ -9,17 +9,6 @@ using Xunit;
 
 public class LanzadorRecursoAbiertoTests : Escena
 {
-    // A blank PNG placeholder: only the signature and the header that gives its size.
-    void Png(string ruta, int ancho, int alto)
-    {
-        Directory.CreateDirectory(Path.GetDirectoryName(ruta));
-        var bytes = new byte[33];
-        new byte[] { 137, 80, 78, 71, 13, 10, 26, 10, 0, 0, 0, 13, 73, 72, 68, 82 }.CopyTo(bytes, 0);
-        System.BitConverter.GetBytes(System.Net.IPAddress.HostToNetworkOrder(ancho)).CopyTo(bytes, 16);
-        System.BitConverter.GetBytes(System.Net.IPAddress.HostToNetworkOrder(alto)).CopyTo(bytes, 20);
-        File.WriteAllBytes(ruta, bytes);
-    }
-
     [Fact]
     public void G7_LoadAllBundles_registra_el_bundle_y_abre_el_recurso()
     {

@@ -1376,12 +1376,11 @@ namespace MAS1
                 {
                     Debug.Log("Respuesta INCORRECTA");
                     StartCoroutine(MostrarGFXResultadoRespuesta(false));
-                    // The event is raised before the counter is incremented here. Because the next
-                    // round's setup does not use these counters, the star still gets the right
-                    // index.
-                    SituacionFinalizada();
+                    // The answer is counted before the round ends, as on levels 1 and 2, so the
+                    // fifth round's answer is judged by NivelFinalizado.
                     situacionesIncorrectas++;
                     CambiarEstrellaActualSegunRespuesta(false);
+                    SituacionFinalizada();
                 }
             }
             Debug.Log("ESTOY RESPONDIENDO NIVEL 3");
@@ -1406,9 +1405,9 @@ namespace MAS1
                         SeteoVolverASeteoNormal();
                         Debug.Log("Respuesta CORRECTA");
                         StartCoroutine(MostrarGFXResultadoRespuesta(true));
-                        SituacionFinalizada();
                         situacionesCorrectas++;
                         CambiarEstrellaActualSegunRespuesta(true);
+                        SituacionFinalizada();
                     }
                     else
                     {
@@ -1417,9 +1416,9 @@ namespace MAS1
                         SeteoVolverASeteoNormal();
                         Debug.Log("Respuesta INCORRECTA");
                         StartCoroutine(MostrarGFXResultadoRespuesta(false));
-                        SituacionFinalizada();
                         situacionesIncorrectas++;
                         CambiarEstrellaActualSegunRespuesta(false);
+                        SituacionFinalizada();
                     }
                 }
                 else
@@ -1431,9 +1430,9 @@ namespace MAS1
                         SeteoVolverASeteoNormal();
                         Debug.Log("Respuesta CORRECTA");
                         StartCoroutine(MostrarGFXResultadoRespuesta(true));
-                        SituacionFinalizada();
                         situacionesCorrectas++;
                         CambiarEstrellaActualSegunRespuesta(true);
+                        SituacionFinalizada();
                     }
                     else
                     {
@@ -1442,9 +1441,9 @@ namespace MAS1
                         SeteoVolverASeteoNormal();
                         Debug.Log("Respuesta INCORRECTA");
                         StartCoroutine(MostrarGFXResultadoRespuesta(false));
-                        SituacionFinalizada();
                         situacionesIncorrectas++;
                         CambiarEstrellaActualSegunRespuesta(false);
+                        SituacionFinalizada();
                     }
                 }
 
