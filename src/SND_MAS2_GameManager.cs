@@ -1325,7 +1325,7 @@ public class SND_MAS2_GameManager : MonoBehaviour
                 case Niveles.Nivel3:
                     // Level 3 requires the exact amount and that the piece count equals the digit
                     // sum of the price.
-                    if (dineroAPagar == DineroQueMePidenPagar && CantidadDeBilletesQueEstoyUsandoEnNivel3(dineroAPagar) == CantidadDeBilletesQueDeboUsarParaPagarNivel3Exacto(DineroQueMePidenPagar))
+                    if (dineroAPagar == DineroQueMePidenPagar && CantidadDeBilletesQueEstoyUsandoEnNivel3() == CantidadDeBilletesQueDeboUsarParaPagarNivel3Exacto(DineroQueMePidenPagar))
                     {
                         Debug.Log("YAY PAGASTE BIEN");
                         preguntasBuenas++;
@@ -1493,21 +1493,11 @@ public class SND_MAS2_GameManager : MonoBehaviour
         }
     }
 
-    private int CantidadDeBilletesQueEstoyUsandoEnNivel3(int dineroQueUsoParaPagar)
+    private int CantidadDeBilletesQueEstoyUsandoEnNivel3()
     {
-        int valorRetorno = 0;
-
-        int aux = dineroQueUsoParaPagar;
-
-        // Counts pieces as the sum of decimal digits, one denomination per place value. Example:
-        // 4096 gives 4+0+9+6 = 19 pieces. This takes the amount paid, not the entered counts, so
-        // it always equals the target count whenever the amounts match.
-        for (int i = dineroQueUsoParaPagar; i > 0; i /= 10)
-        {
-            aux = i % 10;
-            valorRetorno += aux; 
-            //LE SACAS EL ULTIMO DIGITO A DINEROQUEMEPIDENPAGAR y SE LO SUMAS A VALORRETORNO
-        }
+        // Counts the pieces typed for each denomination; each field holds its count times the
+        // denomination. Example: 4 thousands, 9 hundreds and 6 tens for 4960 are 19 pieces.
+        int valorRetorno = valor1Nivel3 + valor2Nivel3 / 10 + valor3Nivel3 / 100 + valor4Nivel3 / 1000 + valor5Nivel3 / 10000;
         Debug.Log("La cantidad de billetes que uso son : " + valorRetorno);
         return valorRetorno;
     }

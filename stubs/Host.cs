@@ -37,6 +37,18 @@ public static class Host
         Build(build);
     }
 
+    // Makes an object an asset (a prefab): out of every scene, never found or updated, only copied.
+    public static GameObject Prefab(string path, GameObject prefab)
+    {
+        foreach (GameObject g in Engine.Tree(prefab).ToList())
+        {
+            GameObject.all.Remove(g);
+            Engine.deferred.RemoveAll(b => b.gameObject == g);
+        }
+        ResourceAssets[path] = prefab;
+        return prefab;
+    }
+
     public static void Frame()
     {
         Time.deltaTime = FrameSeconds * Time.timeScale;

@@ -77,13 +77,12 @@ public abstract class Escena : IDisposable
             {
                 object v = f.GetValue(c);
                 Type tipo = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
-                if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || !typeof(UnityEngine.Object).IsAssignableFrom(tipo)
-                    || v != null && !(v is Array a && a.Length == 0)) continue;
+                if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || !typeof(UnityEngine.Object).IsAssignableFrom(tipo)) continue;
                 object Nuevo(string n) => tipo == typeof(GameObject) ? new GameObject(n)
                     : typeof(Component).IsAssignableFrom(tipo) ? new GameObject(n).AddComponent(tipo) : Activator.CreateInstance(tipo);
-                if (!f.FieldType.IsArray) { f.SetValue(c, Nuevo(f.Name)); continue; }
-                var arreglo = Array.CreateInstance(tipo, largo);
-                for (int i = 0; i < largo; i++) arreglo.SetValue(Nuevo(f.Name + i), i);
+                if (!f.FieldType.IsArray) { if (v == null) f.SetValue(c, Nuevo(f.Name)); continue; }
+                var arreglo = v as Array is Array a && a.Length > 0 ? a : Array.CreateInstance(tipo, largo);
+                for (int i = 0; i < arreglo.Length; i++) if (arreglo.GetValue(i) == null) arreglo.SetValue(Nuevo(f.Name + i), i);
                 f.SetValue(c, arreglo);
             }
     }
