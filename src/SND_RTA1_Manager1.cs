@@ -164,7 +164,7 @@ public class SND_RTA1_Manager1 : MonoBehaviour
                 Numeros.Add(6);
                 break;
             case 21:
-                Numeros.Add(4);
+                Numeros.Add(5);
                 Numeros.Add(6);
                 Numeros.Add(5);
                 Numeros.Add(5);
@@ -305,7 +305,7 @@ public class SND_RTA1_Manager1 : MonoBehaviour
                 break;
             case 4:
                 numeroContar = 13;
-                Numeros.Add(3);
+                Numeros.Add(4);
                 Numeros.Add(4);
                 Numeros.Add(4);
                 Numeros.Add(1);

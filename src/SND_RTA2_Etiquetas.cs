@@ -150,7 +150,7 @@ public class SND_RTA2_Etiquetas : MonoBehaviour
                     
                     LGM.I_OrdenRespuestasFase1[int.Parse(transform.parent.name)] = I_respuesta;
 
-                    DelayBool(Next.B_EnroqueEtiqueta, false, 1f);
+                    StartCoroutine(DelayBool(Next, false, 1f));
                 }
                 else if (G_LastSpace == null)
                 {
@@ -165,7 +165,7 @@ public class SND_RTA2_Etiquetas : MonoBehaviour
                 }
 
                 Debug.Log("AllCorrect");
-                DelayBool(B_EnroqueEtiqueta, false, 1f);
+                StartCoroutine(DelayBool(this, false, 1f));
 
             }
         }
@@ -181,12 +181,12 @@ public class SND_RTA2_Etiquetas : MonoBehaviour
     }
 
     /// <summary>
-    /// Reassigns only the local copy of B, so the original field keeps its value.
+    /// Sets the label's swap flag after the delay, so its slot exits send it home again.
     /// </summary>
-    IEnumerator DelayBool(bool B,bool State, float T)
+    IEnumerator DelayBool(SND_RTA2_Etiquetas etiqueta, bool State, float T)
     {
         yield return new WaitForSeconds(T);
-        B=State;
+        etiqueta.B_EnroqueEtiqueta = State;
     }
 
 
