@@ -27,9 +27,9 @@ public class MEDIA_MAS4_Nivel2_AnimInicial : MonoBehaviour
     /// </summary>
     public int parteActual;
     /// <summary>
-    /// The last valid index into objs. Init adds 24 lists, indices 0 to 23.
+    /// The last valid index into objs. Init adds 25 lists, indices 0 to 24.
     /// </summary>
-    const int ultima = 23;
+    const int ultima = 24;
 
     void Start()
     {
