@@ -33,7 +33,6 @@ public static class Host
     public static void StartScene(string name, Action build)
     {
         SceneManager.activeName = name;
-        SceneManager.loaded.Add(name);
         Build(build);
     }
 
@@ -52,10 +51,7 @@ public static class Host
     public static void Frame()
     {
         Time.deltaTime = FrameSeconds * Time.timeScale;
-        Time.unscaledDeltaTime = FrameSeconds;
         Time.current += Time.deltaTime;
-        Time.unscaled += FrameSeconds;
-        Time.frameCount++;
         foreach (MonoBehaviour b in Live().Where(b => !b.started).ToList())
             if (b && b.isActiveAndEnabled && b.awoken && !b.started) { b.started = true; Engine.Call(b, "Start"); }
         foreach (MonoBehaviour b in Live().ToList()) if (b && b.isActiveAndEnabled && b.started) Engine.Call(b, "Update");
@@ -84,12 +80,6 @@ public static class Host
         return true;
     }
 
-    public static void Unload(string scene)
-    {
-        foreach (GameObject g in GameObject.all.Where(g => g.transform.parent == null && g.sceneName == scene).ToList()) Engine.DestroyNow(g);
-        SceneManager.loaded.Remove(scene);
-    }
-
     public static void Reset()
     {
         foreach (GameObject g in GameObject.all.Where(g => g.transform.parent == null).ToList()) Engine.DestroyNow(g);
@@ -97,12 +87,11 @@ public static class Host
         Engine.coroutines.Clear();
         Engine.timers.Clear();
         SceneManager.pending.Clear();
-        SceneManager.loaded.Clear();
         SceneManager.activeName = "";
         BuildScenes.Clear(); SceneContents.Clear(); ResourceAssets.Clear();
         LoadedScenes.Clear(); OpenedUrls.Clear(); Exceptions.Clear();
         QuitCalled = false;
-        Time.current = Time.unscaled = 0; Time.timeScale = 1f; Time.frameCount = 0;
+        Time.current = 0; Time.timeScale = 1f;
         Input.Reset();
         Screen.width = 1920; Screen.height = 1080; Screen.fullScreen = true;
     }

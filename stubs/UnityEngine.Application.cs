@@ -8,13 +8,10 @@ namespace UnityEngine
 {
     public static class Time
     {
-        internal static double current, unscaled;
+        internal static double current;
         public static float time => (float)current;
-        public static float unscaledTime => (float)unscaled;
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
         public static float timeScale { get; set; } = 1f;
-        public static int frameCount { get; internal set; }
     }
 
     public static class Debug
@@ -27,14 +24,10 @@ namespace UnityEngine
         public static void LogException(Exception e) { Host.Exceptions.Add(e); Console.Error.WriteLine(e); }
     }
 
-    public enum RuntimePlatform { LinuxPlayer, WindowsPlayer, OSXPlayer }
-
     public static class Application
     {
         public static string dataPath { get; internal set; } = "";
         public static int targetFrameRate = -1;
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-        public static bool isPlaying => true;
         public static void Quit() { Host.QuitCalled = true; Debug.Log("Application.Quit"); }
         public static void OpenURL(string url) { Host.OpenedUrls.Add(url); Debug.Log("Application.OpenURL " + url); }
     }
@@ -44,28 +37,12 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode { Single, Additive }
 
-    public struct Scene
-    {
-        public string name { get; }
-        public int buildIndex => Host.BuildScenes.IndexOf(name);
-        public bool isLoaded => SceneManager.loaded.Contains(name);
-        internal Scene(string name) { this.name = name; }
-    }
-
     public static class SceneManager
     {
         internal static string activeName = "";
-        internal static readonly List<string> loaded = new List<string>();
         internal static readonly List<(string name, LoadSceneMode mode, AsyncOperation op)> pending = new List<(string, LoadSceneMode, AsyncOperation)>();
-        public static event Action<Scene, LoadSceneMode> sceneLoaded;
-        public static int sceneCount => loaded.Count;
-        public static int sceneCountInBuildSettings => Host.BuildScenes.Count;
 
-        public static Scene GetActiveScene() => new Scene(activeName);
-        public static Scene GetSceneByName(string name) => new Scene(name);
         public static void LoadScene(string name) => LoadSceneAsync(name, LoadSceneMode.Single);
-        public static void LoadScene(string name, LoadSceneMode mode) => LoadSceneAsync(name, mode);
-        public static void LoadScene(int index) => LoadSceneAsync(Host.BuildScenes[index], LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(int index) => LoadSceneAsync(Host.BuildScenes[index], LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string name) => LoadSceneAsync(name, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string name, LoadSceneMode mode)
@@ -75,11 +52,6 @@ namespace UnityEngine.SceneManagement
             Host.LoadedScenes.Add(name);
             op.done = () => !pending.Any(p => p.op == op);
             return op;
-        }
-        public static AsyncOperation UnloadSceneAsync(string name)
-        {
-            Host.Unload(name);
-            return new AsyncOperation();
         }
 
         // Loads what was asked during the frame, as the engine does before the next one.
@@ -93,15 +65,12 @@ namespace UnityEngine.SceneManagement
                 {
                     foreach (GameObject g in GameObject.all.Where(g => g.transform.parent == null && g.sceneName != null).ToList())
                         Engine.DestroyNow(g);
-                    loaded.Clear();
                     activeName = name;
                 }
-                loaded.Add(name);
                 string previous = activeName;
                 activeName = name;
                 Host.Build(Host.SceneContents.TryGetValue(name, out Action build) ? build : () => { });
                 activeName = mode == LoadSceneMode.Single ? name : previous;
-                sceneLoaded?.Invoke(new Scene(name), mode);
             }
         }
     }

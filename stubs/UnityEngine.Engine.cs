@@ -11,17 +11,13 @@ namespace UnityEngine
 {
     public class YieldInstruction { }
     public class WaitForSeconds : YieldInstruction { internal readonly float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-    public class WaitForSecondsRealtime : WaitForSeconds { public WaitForSecondsRealtime(float seconds) : base(seconds) { } }
     public class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitUntil : YieldInstruction { internal readonly Func<bool> test; public WaitUntil(Func<bool> test) { this.test = test; } }
-    public sealed class WaitWhile : YieldInstruction { internal readonly Func<bool> test; public WaitWhile(Func<bool> test) { this.test = () => !test(); } }
 
     public class AsyncOperation : YieldInstruction
     {
         internal Func<bool> done = () => true;
         public bool isDone => done();
         public float progress => isDone ? 1f : 0f;
-        public bool allowSceneActivation = true;
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -35,7 +31,7 @@ namespace UnityEngine
 
     internal static class Engine
     {
-        internal class Timer { public MonoBehaviour owner; public string method; public double at; public float repeat = -1; }
+        internal class Timer { public MonoBehaviour owner; public string method; public double at; }
 
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Timer> timers = new List<Timer>();
@@ -149,8 +145,6 @@ namespace UnityEngine
         static bool Ready(Coroutine c) => c.waiting switch
         {
             WaitForSeconds _ => Time.current >= c.resumeAt - 1e-6,
-            WaitUntil u => u.test(),
-            WaitWhile w => w.test(),
             AsyncOperation op => op.isDone,
             Coroutine other => other.done,
             WaitForEndOfFrame _ => false,
@@ -171,7 +165,7 @@ namespace UnityEngine
         {
             foreach (Timer t in timers.Where(t => Time.current >= t.at - 1e-6).ToList())
             {
-                if (t.repeat >= 0) t.at += Math.Max(t.repeat, 1e-4); else timers.Remove(t);
+                timers.Remove(t);
                 if (t.owner) Call(t.owner, t.method);
             }
         }
@@ -252,13 +246,13 @@ namespace UnityEngine
 
         static GameObject CloneTree(GameObject source, Dictionary<object, object> map)
         {
-            var copy = new GameObject(source.name) { tag = source.tag, layer = source.layer };
+            var copy = new GameObject(source.name) { tag = source.tag };
             copy.SetActive(source.activeSelf);
             map[source] = copy;
             map[source.transform] = copy.transform;
             var rt = (RectTransform)copy.transform; var srt = (RectTransform)source.transform;
             rt.localPosition = srt.localPosition; rt.localRotation = srt.localRotation; rt.localScale = srt.localScale;
-            rt.sizeDelta = srt.sizeDelta; rt.anchorMin = srt.anchorMin; rt.anchorMax = srt.anchorMax; rt.pivot = srt.pivot;
+            rt.sizeDelta = srt.sizeDelta;
             foreach (Component c in source.components.Where(c => !(c is Transform)))
             {
                 var cc = (Component)Activator.CreateInstance(c.GetType(), true);

@@ -23,7 +23,7 @@ namespace UnityEngine
 
     public class Material : Object { public Color color = Color.white; }
     public class AudioClip : Object { public float length = 1f; }
-    public class AnimationClip : Object { public float length = 1f; }
+    public class AnimationClip : Object { }
 
     public struct AnimatorStateInfo
     {
@@ -39,14 +39,11 @@ namespace UnityEngine
         public float normalizedTime;
         public float speed = 1f;
         public readonly List<string> triggers = new List<string>();
-        public readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         public void Play(string state) => Play(state, -1, 0f);
         public void Play(string state, int layer) => Play(state, layer, 0f);
         public void Play(string state, int layer, float normalizedTime) { currentState = state; this.normalizedTime = normalizedTime; }
         public void Play(int stateHash) => Play(stateHash.ToString());
         public void SetTrigger(string name) => triggers.Add(name);
-        public void SetBool(string name, bool value) => bools[name] = value;
-        public bool GetBool(string name) => bools.TryGetValue(name, out bool v) && v;
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo { state = currentState, normalizedTime = normalizedTime };
     }
 
@@ -54,20 +51,15 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
-        public bool loop, mute;
-        public int playCount;
         double startedAt = double.NaN;
-        public bool isPlaying => !double.IsNaN(startedAt) && (loop || clip != null && Time.current - startedAt < clip.length);
-        public void Play() { startedAt = Time.current; playCount++; }
-        public void Stop() => startedAt = double.NaN;
-        public void PlayOneShot(AudioClip oneShot) => playCount++;
+        public bool isPlaying => !double.IsNaN(startedAt) && clip != null && Time.current - startedAt < clip.length;
+        public void Play() => startedAt = Time.current;
     }
 
     public class SpriteRenderer : Behaviour
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public int sortingOrder;
     }
 
     public class MeshRenderer : Behaviour { public Material material; }
@@ -77,15 +69,13 @@ namespace UnityEngine
         Vector3[] points = new Vector3[0];
         public int positionCount { get => points.Length; set => Array.Resize(ref points, value); }
         public void SetPositions(Vector3[] positions) { for (int i = 0; i < Math.Min(positions.Length, points.Length); i++) points[i] = positions[i]; }
-        public void SetPosition(int index, Vector3 position) => points[index] = position;
         public Vector3 GetPosition(int index) => points[index];
     }
 
-    public class Collider : Component { public bool enabled = true; public bool isTrigger; }
+    public class Collider : Component { public bool enabled = true; }
     public class BoxCollider : Collider { }
-    public class Collider2D : Behaviour { public bool isTrigger; }
+    public class Collider2D : Behaviour { }
     public class BoxCollider2D : Collider2D { }
-    public class CircleCollider2D : Collider2D { }
 
     public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
     public class Canvas : Behaviour { public RenderMode renderMode; public Camera worldCamera; }
@@ -94,15 +84,12 @@ namespace UnityEngine
     {
         public static int width = 1920, height = 1080;
         public static bool fullScreen = true;
-        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
 
     public class Camera : Behaviour
     {
         public Rect rect = new Rect(0, 0, 1, 1);
-        public bool orthographic = true;
         public float orthographicSize = 5f;
-        public float fieldOfView = 60f;
         public float aspect => Screen.height == 0 ? 1f : (float)Screen.width / Screen.height;
         public static Camera main => GameObject.FindGameObjectsWithTag("MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 

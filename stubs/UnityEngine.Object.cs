@@ -28,7 +28,6 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) => Destroy(obj, 0f);
         public static void Destroy(Object obj, float delay) { if (obj) Engine.QueueDestroy(obj, delay); }
-        public static void DestroyImmediate(Object obj) { if (obj) Engine.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object obj)
         {
             GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
@@ -46,10 +45,6 @@ namespace UnityEngine
             if (t) { t.position = position; t.rotation = rotation; }
             return copy;
         }
-
-        public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
-        public static T[] FindObjectsOfType<T>() where T : Object
-            => GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
     }
 
     public sealed class GameObject : Object
@@ -59,7 +54,6 @@ namespace UnityEngine
         internal string sceneName;
         bool active = true;
         public string tag { get; set; } = "Untagged";
-        public int layer;
         public Transform transform { get; }
         public GameObject gameObject => this;
 
@@ -76,7 +70,6 @@ namespace UnityEngine
 
         public bool activeSelf => active;
         public bool activeInHierarchy => !destroyed && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-        public SceneManagement.Scene scene => new SceneManagement.Scene(transform.root.gameObject.sceneName ?? "DontDestroyOnLoad");
 
         public void SetActive(bool value)
         {
@@ -100,17 +93,9 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
         public T GetComponentInChildren<T>(bool includeInactive = false) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
             => Engine.Tree(this).Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToArray();
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t.parent)
-                if (t.gameObject.GetComponent<T>() is T found && found != null) return found;
-            return default;
-        }
 
         public void SendMessage(string method) => Engine.Send(this, method, null);
         public void SendMessage(string method, object value) => Engine.Send(this, method, value);
@@ -139,11 +124,8 @@ namespace UnityEngine
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public bool CompareTag(string t) => gameObject.tag == t;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => gameObject.GetComponent(type);
-        public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => gameObject.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => gameObject.GetComponentInParent<T>();
         public void SendMessage(string method) => gameObject.SendMessage(method);
         public void SendMessage(string method, object value) => gameObject.SendMessage(method, value);
     }
@@ -170,16 +152,8 @@ namespace UnityEngine
         internal bool awoken, started;
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-        public Coroutine StartCoroutine(string method) => Engine.StartCoroutine(this, (IEnumerator)Engine.Method(GetType(), method).Invoke(this, null));
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopCoroutine(IEnumerator routine) => Engine.coroutines.Where(c => c.owner == this && c.stack.Contains(routine)).ToList().ForEach(c => c.done = true);
         public void StopAllCoroutines() => Engine.StopCoroutines(this);
         public void Invoke(string method, float delay) => Engine.timers.Add(new Engine.Timer { owner = this, method = method, at = Time.time + delay });
-        public void InvokeRepeating(string method, float delay, float rate)
-            => Engine.timers.Add(new Engine.Timer { owner = this, method = method, at = Time.time + delay, repeat = rate });
-        public bool IsInvoking(string method) => Engine.timers.Any(t => t.owner == this && t.method == method);
-        public void CancelInvoke() => Engine.timers.RemoveAll(t => t.owner == this);
-        public void CancelInvoke(string method) => Engine.timers.RemoveAll(t => t.owner == this && t.method == method);
         public static void print(object message) => Debug.Log(message);
     }
 
@@ -188,6 +162,4 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
     [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
     [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int min, int max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
 }

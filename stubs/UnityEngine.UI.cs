@@ -4,39 +4,22 @@
 using System;
 using System.Collections.Generic;
 
-namespace UnityEngine.Events
-{
-    public class UnityEvent
-    {
-        readonly List<Action> listeners = new List<Action>();
-        public void AddListener(Action call) => listeners.Add(call);
-        public void RemoveAllListeners() => listeners.Clear();
-        public void Invoke() { foreach (Action a in listeners.ToArray()) a(); }
-    }
-}
-
 namespace UnityEngine.UI
 {
-    public class Graphic : Behaviour { public Color color = Color.white; public bool raycastTarget = true; }
+    public class Graphic : Behaviour { public Color color = Color.white; }
 
     public class Image : Graphic
     {
         Sprite overrideSpriteValue;
         public Sprite sprite;
         public Sprite overrideSprite { get => overrideSpriteValue ?? sprite; set => overrideSpriteValue = value; }
-        public float fillAmount = 1f;
-        public bool preserveAspect;
     }
 
     public class Text : Graphic { public string text = ""; public int fontSize = 14; }
 
     public class Selectable : Behaviour { public bool interactable = true; }
 
-    public class Button : Selectable
-    {
-        public class ButtonClickedEvent : Events.UnityEvent { }
-        public ButtonClickedEvent onClick = new ButtonClickedEvent();
-    }
+    public class Button : Selectable { }
 
     public class InputField : Selectable { public string text = ""; }
 }
@@ -45,7 +28,6 @@ namespace TMPro
 {
     public class TMP_Text : UnityEngine.UI.Graphic { public string text = ""; public float fontSize = 36; }
     public class TextMeshProUGUI : TMP_Text { }
-    public class TextMeshPro : TMP_Text { }
     public class TMP_InputField : UnityEngine.UI.Selectable { public string text = ""; }
 }
 
@@ -61,11 +43,6 @@ namespace UnityEngine.EventSystems
     public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
     public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
     public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
-    public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
-    public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
-    public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
-    public interface IPointerEnterHandler : IEventSystemHandler { void OnPointerEnter(PointerEventData eventData); }
-    public interface IPointerExitHandler : IEventSystemHandler { void OnPointerExit(PointerEventData eventData); }
 }
 
 namespace UnityEngine.AI
@@ -76,15 +53,11 @@ namespace UnityEngine.AI
         Vector3 target;
         bool hasTarget;
         public float speed = 3.5f;
-        public float stoppingDistance;
-        public bool isStopped;
         public Vector3 velocity { get; set; }
         public Vector3 destination { get => hasTarget ? target : transform.position; set { target = value; hasTarget = true; } }
-        public bool SetDestination(Vector3 point) { destination = point; return true; }
-        public float remainingDistance => hasTarget ? Vector3.Distance(transform.position, target) : 0f;
         void Update()
         {
-            if (!hasTarget || isStopped) { velocity = Vector3.zero; return; }
+            if (!hasTarget) { velocity = Vector3.zero; return; }
             Vector3 before = transform.position;
             transform.position = Vector3.MoveTowards(before, target, speed * Time.deltaTime);
             velocity = Time.deltaTime > 0 ? (transform.position - before) / Time.deltaTime : Vector3.zero;

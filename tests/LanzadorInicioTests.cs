@@ -2,7 +2,6 @@
 using System.IO;
 using TMPro;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class LanzadorInicioTests : Escena
@@ -123,6 +122,5 @@ public class LanzadorInicioTests : Escena
         Assert.Equal("X", Host.LoadedScenes[^1]);
         Assert.Equal("Menu", Host.ActiveScene);
         Assert.True(cambio);
-        Assert.True(SceneManager.GetSceneByName("X").isLoaded);
     }
 }
