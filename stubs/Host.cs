@@ -1,4 +1,4 @@
-// Plain stand-in for the Unity engine, written for this project: the host's part, what Unity itself
+// Plain stand-in for the Unity engine, written for this project and not Unity's code: the host's part, what Unity itself
 // does around the scripts (step frames, set the data folder, input and screen, register what a
 // scene holds and what Resources.Load finds). Used by example/ and tests/.
 using System;
