@@ -153,7 +153,7 @@ public class MediaTests : Escena
     static readonly int[] Hijos = { 2, 2, 2, 1, 2, 2, 1, 1, 1, 1, 1, 1, 1, 0, 0, 0, 0, 0, 0 };
     static readonly int[] Lugares = { 0, 1, 3, 2, 4, 4, 6, 5, 5, 7, 5, 7, 7, 8, 8, 8, 8, 8, 8 };
 
-    string Mensaje()
+    string MensajeTrasValidar()
     {
         lector.Validar();
         Host.Run(0.2f);
@@ -183,7 +183,7 @@ public class MediaTests : Escena
 
         Seleccionar(13);
         gc.EtiquetarNodo(7);
-        Assert.Equal("Anim_TusCaminosNoCumplen", Mensaje());
+        Assert.Equal("Anim_TusCaminosNoCumplen", MensajeTrasValidar());
 
         Seleccionar(7);
         gc.NodoDesdeDondeBorrar();
@@ -191,14 +191,14 @@ public class MediaTests : Escena
         Assert.Empty(nodo[7].nodosDelNodo);
         Assert.False(nodo[13]);
         Assert.Equal(18, MEDIA_MAS4_GameController.nodosTotales.Count);
-        Assert.Equal("Anim_RevisaTuRepresentacion", Mensaje());
+        Assert.Equal("Anim_RevisaTuRepresentacion", MensajeTrasValidar());
 
         Seleccionar(7);
         gc.NodoDesdeDondeSpawnear(1);
         nodo[13] = nodo[7].nodosDelNodo[0];
         Seleccionar(13);
         gc.EtiquetarNodo(8);
-        Assert.Equal("Anim_MuyBien_AhoraAyuda", Mensaje());
+        Assert.Equal("Anim_MuyBien_AhoraAyuda", MensajeTrasValidar());
         Assert.False(lector.btn_validar.activeSelf);
         Host.Run(2f);
         Assert.True(lector.btn_continuar.activeSelf);
