@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// Shows one box a installed resource, made from the box prefab, and removes installed resources.
+/// Shows one box an installed resource, made from the box prefab, and removes installed resources.
 /// JsonWebReader does the same for the catalogue.
 /// </summary>
 public class MAS_DespliegueCompleto : MonoBehaviour
