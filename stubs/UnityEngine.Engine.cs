@@ -286,7 +286,7 @@ namespace UnityEngine
                 for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(copy.GetValue(i), map), i);
                 return copy;
             }
-            if (value is IList list && value.GetType().IsGenericType && !(value is Array))
+            if (value is IList list && value.GetType().IsGenericType)
             {
                 var copy = (IList)Activator.CreateInstance(value.GetType());
                 foreach (object item in list) copy.Add(Remap(item, map));
