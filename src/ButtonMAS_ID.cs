@@ -48,11 +48,17 @@ public class ButtonMAS_ID : MonoBehaviour
             Message.GetComponent<GestorMessageController>().id = id;
             Message.GetComponent<GestorMessageController>().codigo = codigo;
             Message.GetComponent<GestorMessageController>().action = "deletefromLibreria";
+            // A box of the installed list is deleted through the message's installed-list route.
+            if (!this.JsonWebReader.GetComponent<JsonWebReader>())
+            {
+                Message.GetComponent<GestorMessageController>().Desplegador = this.JsonWebReader;
+                Message.GetComponent<GestorMessageController>().action = "deleteFromLocal";
+            }
         }
         else
         {
             Debug.Log("No se encontro mensaje pero borrare igual");
-            this.JsonWebReader.GetComponent<JsonWebReader>().deleteMAS(codigo);
+            this.JsonWebReader.GetComponent<MAS_DespliegueCompleto>().deleteMAS(codigo);
         }
     }
 }

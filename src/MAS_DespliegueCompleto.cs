@@ -101,6 +101,7 @@ public class MAS_DespliegueCompleto : MonoBehaviour
             if (cambio)
             {
                 cambio.MasSelect = mas;
+                cambio.sceneName = mas.nombre;
             }
             GestorLoadBundle carga = recuadro.GetComponentInChildren<GestorLoadBundle>(true);
             if (carga)

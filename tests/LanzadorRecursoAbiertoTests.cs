@@ -23,7 +23,6 @@ public class LanzadorRecursoAbiertoTests : Escena
             manager.so_text = Texto("so");
             var prefab = new GameObject("Recuadro", typeof(GESTORChangeScene), typeof(GestorLoadBundle));
             prefab.GetComponent<GESTORChangeScene>().scene = "M01_Menu";
-            prefab.GetComponent<GESTORChangeScene>().sceneName = "Álgebra";
             prefab.SetActive(false);
             desplegador = Con<MAS_DespliegueCompleto>("Desplegador");
             desplegador.prefabRecuadro = prefab;

@@ -42,7 +42,6 @@ public class LanzadorRecursosTests : Escena
             desplegador = Con<T>("Desplegador");
             desplegador.prefabRecuadro = Recuadro();
             desplegador.Message = mensaje.gameObject;
-            mensaje.Desplegador = desplegador.gameObject;
         });
         Host.Frame();
         return desplegador;
@@ -79,13 +78,14 @@ public class LanzadorRecursosTests : Escena
         Assert.False(lector.noHayRecursos.activeSelf);
 
         var desplegador = Escenario<MAS_DespliegueCompleto>();
-        Assert.Single(desplegador.recuadros);
-        mensaje.codigo = "M01";
-        mensaje.action = "deleteFromLocal";
+        desplegador.recuadros[0].GetComponent<ButtonMAS_ID>().deleteMAS();
+        Assert.True(mensaje.gameObject.activeSelf);
+        Assert.True(Directory.Exists(data + "/MAS/M01"));
         mensaje.doAction();
         Assert.Empty(Local().MAS);
         Assert.False(Directory.Exists(data + "/MAS/M01"));
         Assert.Empty(desplegador.recuadros);
+        Assert.Equal(0, manager.eliminando);
 
         Host.Reset();
         Host.DataPath = data;
