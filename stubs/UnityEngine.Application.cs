@@ -37,9 +37,14 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode { Single, Additive }
 
+    public struct Scene { public string name { get; internal set; } }
+
     public static class SceneManager
     {
         internal static string activeName = "";
+        // Each load of a scene is numbered, so that two copies of the same scene can be told apart.
+        internal static int activeLoad, loads;
+        public static event Action<Scene, LoadSceneMode> sceneLoaded;
         internal static readonly List<(string name, LoadSceneMode mode, AsyncOperation op)> pending = new List<(string, LoadSceneMode, AsyncOperation)>();
 
         public static void LoadScene(string name) => LoadSceneAsync(name, LoadSceneMode.Single);
@@ -67,11 +72,25 @@ namespace UnityEngine.SceneManagement
                         Engine.DestroyNow(g);
                     activeName = name;
                 }
-                string previous = activeName;
-                activeName = name;
+                var (previous, previousLoad) = (activeName, activeLoad);
+                (activeName, activeLoad) = (name, ++loads);
                 Host.Build(Host.SceneContents.TryGetValue(name, out Action build) ? build : () => { });
-                activeName = mode == LoadSceneMode.Single ? name : previous;
+                if (mode == LoadSceneMode.Additive) (activeName, activeLoad) = (previous, previousLoad);
+                sceneLoaded?.Invoke(new Scene { name = name }, mode);
             }
+        }
+
+        // Unloads the earliest loaded copy of the scene; objects kept with DontDestroyOnLoad stay. When
+        // that was the active scene, the earliest scene still loaded becomes active.
+        public static AsyncOperation UnloadSceneAsync(string name)
+        {
+            var roots = GameObject.all.Where(g => g.transform.parent == null && g.sceneName == name).ToList();
+            if (roots.Count == 0) return null;
+            int earliest = roots.Min(g => g.sceneLoad);
+            foreach (GameObject g in roots.Where(g => g.sceneLoad == earliest)) Engine.DestroyNow(g);
+            GameObject first = GameObject.all.Where(g => g.sceneName != null).OrderBy(g => g.sceneLoad).FirstOrDefault();
+            if ((activeName, activeLoad) == (name, earliest) && first) (activeName, activeLoad) = (first.sceneName, first.sceneLoad);
+            return new AsyncOperation();
         }
     }
 }

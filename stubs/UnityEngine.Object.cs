@@ -52,6 +52,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> all = new List<GameObject>();
         internal readonly List<Component> components = new List<Component>();
         internal string sceneName;
+        internal int sceneLoad;
         bool active = true;
         public string tag { get; set; } = "Untagged";
         public Transform transform { get; }
@@ -62,6 +63,7 @@ namespace UnityEngine
         {
             this.name = name;
             sceneName = SceneManagement.SceneManager.activeName;
+            sceneLoad = SceneManagement.SceneManager.activeLoad;
             transform = new RectTransform { gameObject = this };
             this.components.Add(transform);
             all.Add(this);

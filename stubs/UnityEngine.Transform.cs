@@ -28,7 +28,8 @@ namespace UnityEngine
             parentTransform?.children.Remove(this);
             parentTransform = newParent;
             newParent?.children.Add(this);
-            if (newParent == null && gameObject.sceneName == null) gameObject.sceneName = SceneManagement.SceneManager.activeName;
+            if (newParent == null && gameObject.sceneName == null)
+                (gameObject.sceneName, gameObject.sceneLoad) = (SceneManagement.SceneManager.activeName, SceneManagement.SceneManager.activeLoad);
             if (!worldPositionStays) return;
             position = pos;
             rotation = rot;

@@ -1,5 +1,7 @@
 // Jobs G1, G2, G3, G10: the launcher's start-up, continue, internet indicator and in-activity scene change.
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using Xunit;
@@ -104,23 +106,30 @@ public class LanzadorInicioTests : Escena
     }
 
     [Fact]
-    public void G10_changeSceneString_guarda_el_nivel_y_carga_aditiva()
+    public void G10_changeSceneString_carga_aditiva_y_descarga_el_nivel_que_deja()
     {
-        ChangeScene cambio = null;
+        var cambios = new List<ChangeScene>();
+        foreach (string nivel in new[] { "Menu", "SND_MAS2_MapaCiudad" })
+            Host.SceneContents[nivel] = () => cambios.Add(Con<ChangeScene>(nivel));
         EVRARIA_MAS1_VerificarNivel verificador = null;
-        Host.StartScene("Menu", () =>
+        ChangeScene recurso = null;
+        Host.StartScene("sc_MAS", () =>
         {
             verificador = Con<EVRARIA_MAS1_VerificarNivel>("VerificadorNivel");
-            verificador.lvlActual = "Menu";
-            cambio = Con<ChangeScene>("Cambio");
+            recurso = Con<ChangeScene>("MAS_Camera");
         });
         Host.Frame();
-        cambio.changeSceneString("X");
+        recurso.changeSceneString("Menu");
+        Host.Frame();
+        cambios[0].changeSceneString("SND_MAS2_MapaCiudad");
         Host.Frame();
 
-        Assert.Equal(("Menu", "X"), (verificador.lvlOld, verificador.lvlActual));
-        Assert.Equal("X", Host.LoadedScenes[^1]);
-        Assert.Equal("Menu", Host.ActiveScene);
-        Assert.True(cambio);
+        Assert.Equal(("Menu", "SND_MAS2_MapaCiudad"), (verificador.lvlOld, verificador.lvlActual));
+        Assert.Equal(new[] { false, true }, cambios.Select(c => (bool)c));
+        cambios[1].changeSceneString("SND_MAS2_MapaCiudad");
+        Host.Frame();
+        Assert.Equal(new[] { false, false, true }, cambios.Select(c => (bool)c));
+        Assert.True(recurso && verificador);
+        Assert.Equal("sc_MAS", Host.ActiveScene);
     }
 }
