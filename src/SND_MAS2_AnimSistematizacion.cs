@@ -96,6 +96,8 @@ public class SND_MAS2_AnimSistematizacion : MonoBehaviour
     public void FinAnimacionContexto()
     {
         Debug.Log("SISTEMATIZACIÓN TERMINADA");
+        // A finished run starts at level 1 again, as a first play does.
+        SND_MAS2_GameManager.nivelActual = SND_MAS2_GameManager.Niveles.SinSetear;
         managerEscena.changeSceneString("SND_MAS2_MainMenu");
 
     }

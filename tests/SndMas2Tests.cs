@@ -287,35 +287,45 @@ public class SndMas2Tests : Escena
     }
 
     [Fact]
-    public void M2d_siguiente_escena_recorre_los_niveles_y_la_sistematizacion()
+    public void M2d_siguiente_escena_recorre_los_niveles_en_un_solo_mapa_y_la_sistematizacion()
     {
-        SND_MAS2_SiguienteNivel siguiente = null;
+        var siguientes = new System.Collections.Generic.List<SND_MAS2_SiguienteNivel>();
         SND_MAS2_AnimSistematizacion sistematizacion = null;
         SND_MAS2_AgregarTag etiqueta = null;
-        Host.StartScene("SND_MAS2_MainMenu", () =>
+        foreach (string escena in new[] { "SND_MAS2_MainMenu", "SND_MAS2_MapaCiudad" })
+            Host.SceneContents[escena] = () =>
+            {
+                var siguiente = Con<SND_MAS2_SiguienteNivel>("Siguiente");
+                siguiente.sceneManager = siguiente.gameObject.AddComponent<ChangeScene>();
+                siguientes.Add(siguiente);
+            };
+        Host.SceneContents["SND_MAS2_Sistematizacion"] = () =>
         {
-            siguiente = Con<SND_MAS2_SiguienteNivel>("Siguiente");
-            siguiente.sceneManager = siguiente.gameObject.AddComponent<ChangeScene>();
             sistematizacion = Con<SND_MAS2_AnimSistematizacion>("Sistematizacion");
             sistematizacion.gameObject.AddComponent<Animator>();
-            sistematizacion.managerEscena = siguiente.sceneManager;
+            sistematizacion.managerEscena = sistematizacion.gameObject.AddComponent<ChangeScene>();
+        };
+        Host.StartScene("sc_MAS", () =>
+        {
+            Con<VerificarNivel>("VerificadorNivel").lvlActual = "SND_MAS2_MainMenu";
             etiqueta = Con<SND_MAS2_AgregarTag>("Etiqueta");
             etiqueta.tagToAdd = "Player";
             new GameObject("TotalQueEstoyPagando");
             Con<SND_MAS2_IrATotalQueEstoyPagando>("Total");
         });
+        UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("SND_MAS2_MainMenu", UnityEngine.SceneManagement.LoadSceneMode.Additive);
         Host.Frame();
         Assert.Equal("Player", etiqueta.tag);
-        var escenas = new System.Collections.Generic.List<(Niveles, string)>();
+        var escenas = new System.Collections.Generic.List<(Niveles, string, int)>();
         for (int i = 0; i < 4; i++)
         {
-            siguiente.SiguienteEscena();
+            siguientes.Last().SiguienteEscena();
             Host.Frame();
-            escenas.Add((SND_MAS2_GameManager.nivelActual, Host.LoadedScenes.Last()));
+            escenas.Add((SND_MAS2_GameManager.nivelActual, Host.LoadedScenes.Last(), siguientes.Count(s => s)));
         }
         Assert.Equal(new[] {
-            (Niveles.Nivel1, "SND_MAS2_MapaCiudad"), (Niveles.Nivel2, "SND_MAS2_MapaCiudad"),
-            (Niveles.Nivel3, "SND_MAS2_MapaCiudad"), (Niveles.Sistematizacion, "SND_MAS2_Sistematizacion") }, escenas);
+            (Niveles.Nivel1, "SND_MAS2_MapaCiudad", 1), (Niveles.Nivel2, "SND_MAS2_MapaCiudad", 1),
+            (Niveles.Nivel3, "SND_MAS2_MapaCiudad", 1), (Niveles.Sistematizacion, "SND_MAS2_Sistematizacion", 0) }, escenas);
 
         var animador = sistematizacion.GetComponent<Animator>();
         sistematizacion.IrAPantallaSiguienteEnLaAnimacion();
@@ -323,6 +333,10 @@ public class SndMas2Tests : Escena
         sistematizacion.FinAnimacionContexto();
         Host.Frame();
         Assert.Equal("SND_MAS2_MainMenu", Host.LoadedScenes.Last());
+        Assert.False(sistematizacion);
+        siguientes.Last().SiguienteEscena();
+        Host.Frame();
+        Assert.Equal((Niveles.Nivel1, "SND_MAS2_MapaCiudad"), (SND_MAS2_GameManager.nivelActual, Host.LoadedScenes.Last()));
 
         SND_MAS2_AnimEntreNiveles entre = null;
         Host.Build(() => { entre = Con<SND_MAS2_AnimEntreNiveles>("EntreNiveles"); entre.gameObject.AddComponent<Animator>(); Cablear(entre); });
