@@ -144,6 +144,16 @@ public class SndMas1Tests : Escena
         juego.ResponderSegunNivelActual();
     }
 
+    // Round 2 answered after the fruit is shown but with no option pressed is refused: no star, same round.
+    static void SinElegir(dynamic juego)
+    {
+        juego.MostrarFruta(new GameObject("Frutas"));
+        Host.Run(11f);
+        juego.ResponderSegunNivelActual();
+        Assert.Equal(2, (int)Campo(juego, "contadorSituacionActual"));
+        Assert.Same(juego.spriteEstrellaNeutra, ((Image[])juego.estrellasGFX)[1].overrideSprite);
+    }
+
     static (bool fin, bool ganaste, bool perdiste) Final(MonoBehaviour juego)
     {
         var fin = (GameObject)Campo(juego, "canvasFinJuego");
@@ -157,7 +167,7 @@ public class SndMas1Tests : Escena
         juego.SetearNivelActual(1);
         Assert.True(Host.RunUntil(() => GameObject.Find("Imagen_GruposDePlatanos_ElementosPlatanos").GetComponent<Image>().overrideSprite != null));
         bool[] respuestas = { true, false, true, false, true };
-        foreach (bool r in respuestas) Ronda(juego, 1, r);
+        for (int i = 0; i < 5; i++) { if (i == 1) SinElegir(juego); Ronda(juego, 1, respuestas[i]); }
 
         Assert.Equal(respuestas.Select(r => r ? juego.spriteEstrellaConseguida : juego.spriteEstrellaNoConseguida), juego.estrellasGFX.Select(e => e.overrideSprite));
         Assert.Equal((true, true, false), Final(juego));
@@ -189,7 +199,9 @@ public class SndMas1Tests : Escena
     {
         var juego = Juego<MAS1.GameController>();
         juego.SetearNivelActual(1);
-        foreach (bool r in new[] { false, false, false, true, true }) Ronda(juego, 1, r);
+        Ronda(juego, 1, false);
+        SinElegir(juego);
+        foreach (bool r in new[] { false, false, true, true }) Ronda(juego, 1, r);
         Assert.Equal((true, false, true), Final(juego));
     }
 

@@ -560,6 +560,7 @@ namespace MAS1
 				ResetearNumeroDeVecesQuePuedoMostrarLaImagen();
                 puedoResponder = false;
 				imagenFueMostrada = false;
+				fuePresionadaAlgunaDeLasRespuestas = false;
             }
             else
             {
