@@ -35,9 +35,9 @@ public class SND_RTA1_DialogosImage : MonoBehaviour
 
     public void Start()
     {
-        // The first automatic advance comes after timeBetweenDialog seconds.
-        if (autodiapo)
-            StartCoroutine(nextDialog(timeBetweenDialog));
+        // The first automatic advance comes after timeBetweenDialog seconds. The one loop runs while
+        // autoplay is off too, so a resume picks it up.
+        StartCoroutine(nextDialog(timeBetweenDialog));
         btnSiguiente.SetActive(false);
 
         if (dialogoImage)
@@ -59,9 +59,6 @@ public class SND_RTA1_DialogosImage : MonoBehaviour
             case false:
                 autodiapo = val;
                 btnPlay.GetComponent<Image>().sprite = pause;
-                // Every resume starts another nextDialog loop. Earlier loops keep running, because
-                // nextDialog restarts itself even while paused.
-                StartCoroutine(nextDialog(timeBetweenDialog));
                 break;
             default:
                 autodiapo = !val;

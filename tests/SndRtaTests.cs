@@ -37,6 +37,7 @@ public class SndRtaTests : Escena
             diapos.dialogosTXT = new List<string> { "a", "b", "c" };
             Cablear(diapos);
             foreach (var b in new[] { diapos.btnAvanzar, diapos.btnRetroceder }) b.AddComponent<Button>();
+            diapos.btnPlay.AddComponent<Image>();
             menu = Con<SND_RTA1_Menu>("Menu");
             Cablear(menu);
         });
@@ -64,6 +65,10 @@ public class SndRtaTests : Escena
         Assert.True(diapos.btnSiguiente.activeSelf);
         Assert.False(diapos.btnAvanzar.GetComponent<Button>().interactable);
         diapos.retroceder();
+        Assert.Equal("b", diapos.dialogoTXT.text);
+        diapos.retroceder();
+        for (int i = 0; i < 3; i++) diapos.botonPlay();
+        Host.Run(4.6f);
         Assert.Equal("b", diapos.dialogoTXT.text);
 
         menu.setMessage("Nivel 1");
