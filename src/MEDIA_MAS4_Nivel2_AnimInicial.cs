@@ -45,7 +45,7 @@ public class MEDIA_MAS4_Nivel2_AnimInicial : MonoBehaviour
 
     public void SiguienteAnteriorPantalla(bool siguientePantalla)
     {
-        // Forward stops at ultima (23). There the third branch hides this whole object instead of
+        // Forward stops at ultima (24). There the third branch hides this whole object instead of
         // changing frames.
         if (siguientePantalla && parteActual < ultima)
         {
