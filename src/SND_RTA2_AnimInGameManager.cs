@@ -194,12 +194,8 @@ public class SND_RTA2_AnimInGameManager : MonoBehaviour
         // Stops every coroutine on this component, so the running reveal is replaced, not doubled.
         StopAllCoroutines();
         ActTextNum = LastText + 1;
+        // Skipping from the sixth line runs case 6, which loads the menu once.
         StartCoroutine(TextAnimation());
-        // Skipping from line 6 gives 7, which loads the menu directly.
-        if(ActTextNum > 6 && ActTextNum < 8)
-        {
-            ChangeScene.changeSceneString("SND_RTA2_Menu");
-        }
     }
 
     public void StopText()

@@ -256,8 +256,11 @@ public class SndRtaTests : Escena
     public void R2a_la_introduccion_muestra_seis_textos_palabra_a_palabra_y_va_al_menu()
     {
         SND_RTA2_AnimInGameManager intro = null;
+        GameObject menu = null;
+        Host.SceneContents["SND_RTA2_Menu"] = () => menu = new GameObject("Menu");
         Host.StartScene("SND_RTA2_Intro", () =>
         {
+            Con<VerificarNivel>("VerificadorNivel").lvlActual = "SND_RTA2_Intro";
             Con<Camera>("MAS_Camera");
             intro = Con<SND_RTA2_AnimInGameManager>("Intro");
             intro.gameObject.AddComponent<ChangeScene>();
@@ -284,9 +287,12 @@ public class SndRtaTests : Escena
         intro.NextText();
         Host.Frame();
         Assert.Equal("a ", intro.T_Texo_02.text);
-        Host.Run(3f);
+        Host.Run(0.5f);
+        Assert.Equal(2, intro.ActTextNum);
+        for (int linea = 3; linea <= 6; linea++) { intro.NextText(); Host.Frame(); }
         Assert.Equal(7, intro.ActTextNum);
-        Assert.Equal("SND_RTA2_Menu", Host.LoadedScenes.Last());
+        Assert.Equal("SND_RTA2_Menu", Assert.Single(Host.LoadedScenes));
+        Assert.True(menu && !intro);
     }
 
     [Fact]
