@@ -137,8 +137,7 @@ public class SND_MAS2_AnimEntreNiveles : MonoBehaviour
     }
 
     /// <summary>
-    /// Past the last step it plays "New State", but the final Play and Pause below still run with
-    /// the unchanged time.
+    /// Past the last step it plays "New State" and resumes, leaving the stepped clip behind.
     /// </summary>
     public void IrAPantallaSiguienteEnLaAnimacion()
     {
@@ -151,6 +150,7 @@ public class SND_MAS2_AnimEntreNiveles : MonoBehaviour
         {
             anim.Play("New State");
             PlayAnimacion();
+            return;
         }
 
         anim.Play("Animacion", 0, currentAnimationTimeNormalized);
