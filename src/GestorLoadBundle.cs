@@ -40,7 +40,7 @@ public class GestorLoadBundle : MonoBehaviour
 
         // principal and every entry in extras are bundle file paths.
         AssetBundleCreateRequest bundleRquest = AssetBundle.LoadFromFileAsync(principal);
-        // Recorded in the manager so the resources list can unload it later.
+        // Recorded in the manager, as each extra is below, so the resources list can unload it later.
         Manager.GetComponent<GestorManagerController>().LoadedBundles.Add(bundleRquest.assetBundle);
         yield return bundleRquest;
 
@@ -50,6 +50,7 @@ public class GestorLoadBundle : MonoBehaviour
             foreach (string extra in extras)
             {
                 AssetBundleCreateRequest bundleRquest2 = AssetBundle.LoadFromFileAsync(extra);
+                Manager.GetComponent<GestorManagerController>().LoadedBundles.Add(bundleRquest2.assetBundle);
                 yield return bundleRquest2;
             }
         }

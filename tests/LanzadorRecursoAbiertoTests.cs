@@ -15,6 +15,7 @@ public class LanzadorRecursoAbiertoTests : Escena
         Archivo("{\"MAS\": [{\"codigo\": \"M01\", \"nombre\": \"Álgebra\"}]}");
         Directory.CreateDirectory(data + "/MAS/M01");
         File.WriteAllText(data + "/MAS/M01/M01_lin.unity3d", "bundle");
+        File.WriteAllText(data + "/MAS/M01/M01_extra_lin.unity3d", "bundle");
         GestorManagerController manager = null;
         MAS_DespliegueCompleto desplegador = null;
         Host.StartScene("sc_Recursos", () =>
@@ -29,10 +30,11 @@ public class LanzadorRecursoAbiertoTests : Escena
         });
         Host.Frame();
         GameObject recuadro = desplegador.recuadros[0];
+        recuadro.GetComponent<GestorLoadBundle>().extras.Add(data + "/MAS/M01/M01_extra_lin.unity3d");
         recuadro.GetComponent<GestorLoadBundle>().LoadAllBundles();
-        Host.Frame();
+        Host.Frames(2);
 
-        Assert.Equal("M01_lin.unity3d", Assert.Single(manager.LoadedBundles).name);
+        Assert.Equal(new[] { "M01_lin.unity3d", "M01_extra_lin.unity3d" }, manager.LoadedBundles.Select(b => b.name));
         Assert.Equal("sc_MAS", Host.ActiveScene);
         Assert.Equal(("M01_Menu", "Álgebra", "M01"), (manager.MASScene, manager.MASName, manager.MAS_Select.codigo));
 
