@@ -35,12 +35,14 @@ public class MEDIA_MAS3_GMMenu : MonoBehaviour
     {
         G_Concluyamos.SetActive(false);
         G_Menu.SetActive(true);
+        StopAllCoroutines();
         StartCoroutine(LoadCanvas());
     }
     public void GoConcluyamos()
     {
         G_Concluyamos.SetActive(true);
         G_Menu.SetActive(false);
+        StopAllCoroutines();
         StartCoroutine(LoadCanvas());
     }
 
@@ -53,8 +55,8 @@ public class MEDIA_MAS3_GMMenu : MonoBehaviour
 
     public void NextAnim()
     {
-        // No bounds check; the index goes straight to Animator.Play as a state hash, so the
-        // buttons must stop at the first and last clip.
+        // No bounds check; the index names the Animator state to play, so the buttons must stop
+        // at the first and last clip.
         I_ActAnim++;
         PlayAnim();
     }
@@ -65,6 +67,6 @@ public class MEDIA_MAS3_GMMenu : MonoBehaviour
     }
     private void PlayAnim()
 	{
-        An_Concluyamos.Play(I_ActAnim);
+        An_Concluyamos.Play(I_ActAnim.ToString());
 	}
 }

@@ -3,8 +3,8 @@ using UnityEngine;
 public class MEDIA_MAS4_AbrirCerrarEtiquetarCamino : MonoBehaviour
 {
     /// <summary>
-    /// Static, so the open or closed state is shared by every instance and survives while the scene
-    /// reloads.
+    /// Static, so the open or closed state is shared by every instance; Start closes it when the
+    /// scene loads, as the panel starts closed.
     /// </summary>
     public static bool fondoEtiquetaAbierto;
     [SerializeField]
@@ -14,7 +14,8 @@ public class MEDIA_MAS4_AbrirCerrarEtiquetarCamino : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        fondoEtiquetaAbierto = false;
+        MEDIA_MAS4_RecuadroCamino.eligiendoCamino = false;
     }
 
     // Update is called once per frame

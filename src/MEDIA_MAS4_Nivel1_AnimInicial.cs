@@ -38,6 +38,8 @@ public class MEDIA_MAS4_Nivel1_AnimInicial : MonoBehaviour
     //para los botones de adelantar y retroceder
     public void SiguienteAnteriorPantalla(bool siguientePantalla)
     {
+        // Nothing to show until Init has collected the screens.
+        if (objs.Count == 0) return;
         // Every step hides all objects first and then shows the new screen's list, because the
         // same objects appear on several screens.
         if (siguientePantalla && parteActual < ultima)

@@ -45,6 +45,8 @@ public class MEDIA_MAS4_Nivel2_AnimInicial : MonoBehaviour
 
     public void SiguienteAnteriorPantalla(bool siguientePantalla)
     {
+        // Nothing to show until Init has collected the frames.
+        if (objs.Count == 0) return;
         // Forward stops at ultima (24). There the third branch hides this whole object instead of
         // changing frames.
         if (siguientePantalla && parteActual < ultima)
@@ -102,8 +104,7 @@ public class MEDIA_MAS4_Nivel2_AnimInicial : MonoBehaviour
 
     IEnumerator Init()
     {
-        // The lookups wait 0.4 seconds, so navigation called before then indexes an empty objs
-        // list.
+        // The lookups wait 0.4 seconds; navigation called before then does nothing.
         yield return new WaitForSeconds(0.4f);
 
         // The order of the Add calls, not the variable names, sets each frame's index.

@@ -26,11 +26,10 @@ public class MEDIA_MAS4_RecuadroCamino : MonoBehaviour
 
     private void OnMouseDown()
     {
-        if (!eligiendoCamino)
+        // controller is only assigned 0.4 s after Start, so a click before that time is ignored.
+        if (!eligiendoCamino && controller != null)
         {
             MEDIA_MAS4_Nivel1_parte2_GameController.RectanguloRespuestaSeleccionado(indexRecuadro);
-            // controller is only assigned 0.4 s after Start, so a click before that time finds it
-            // null.
             controller.ApagarSpriteRecuadroSelccionado();
             CambiarSpriteASeleccionado();
         }

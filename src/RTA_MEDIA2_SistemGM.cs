@@ -55,12 +55,12 @@ public class RTA_MEDIA2_SistemGM : MonoBehaviour
     }
     /// <summary>
     /// Moves back by tiempoAdelantarRetrazar and clamps to 0. With 0.1, a time of 0.05 becomes 0
-    /// instead of -0.05.
+    /// instead of -0.05. A finished clip's time, past 1, counts from the end, so 1.5 becomes 0.9.
     /// </summary>
     public void Retroceder()
     {
         animState = An_ThisAnimator.GetCurrentAnimatorStateInfo(0);
-        currentAnimationTimeNormalized = animState.normalizedTime;
+        currentAnimationTimeNormalized = Mathf.Min(animState.normalizedTime, 1);
         if (currentAnimationTimeNormalized > tiempoAdelantarRetrazar)
         {
             currentAnimationTimeNormalized -= tiempoAdelantarRetrazar;

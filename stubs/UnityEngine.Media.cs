@@ -42,7 +42,6 @@ namespace UnityEngine
         public void Play(string state) => Play(state, -1, 0f);
         public void Play(string state, int layer) => Play(state, layer, 0f);
         public void Play(string state, int layer, float normalizedTime) { currentState = state; this.normalizedTime = normalizedTime; }
-        public void Play(int stateHash) => Play(stateHash.ToString());
         public void SetTrigger(string name) => triggers.Add(name);
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) => new AnimatorStateInfo { state = currentState, normalizedTime = normalizedTime };
     }

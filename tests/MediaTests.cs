@@ -35,6 +35,9 @@ public class MediaTests : Escena
         gm.Retroceder();
         gm.Retroceder();
         Assert.Equal(0.2f, anim.normalizedTime, 4);
+        anim.normalizedTime = 1.5f;
+        gm.Retroceder();
+        Assert.Equal(0.9f, anim.normalizedTime, 4);
         gm.Pause();
         Assert.False(anim.enabled);
     }
