@@ -38,8 +38,6 @@ public class SND_RTA1_DialogosController : MonoBehaviour
     {
         hablando = false;
         terminar = false;
-        // hablando turns true only after the 0.25 s delay, so a click during that window counts as
-        // an advance.
         StartCoroutine(EscribirSiguienteChar(dialogos[numDialogo]));
     }
     // Update is called once per frame
@@ -80,19 +78,22 @@ public class SND_RTA1_DialogosController : MonoBehaviour
     IEnumerator EscribirSiguienteChar(string texto)
     {
         Texto.text = "";
+        // The line counts as being spoken from here, so a click during the 0.25 s delay skips it
+        // instead of starting the next one; a skip left from the last line is dropped.
+        hablando = true;
+        terminar = false;
         yield return new WaitForSeconds(0.25f);
 
 
         char[] charArr = texto.ToCharArray();
         string textoFinal = Texto.text;
-        hablando = true;
         for (int i = 0; i < charArr.Length; i++)
         {
             if (!terminar)
             {
                 yield return new WaitForSeconds(tiempoLetras);
-                // '#' is copied as is while typing. Only the skip path turns it into a line break.
-                textoFinal += charArr[i];
+                // '#' becomes a line break, as on the skip path.
+                textoFinal += charArr[i] == '#' ? '\n' : charArr[i];
                 Texto.text = textoFinal;
             }
             else

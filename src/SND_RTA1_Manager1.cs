@@ -518,19 +518,19 @@ public class SND_RTA1_Manager1 : MonoBehaviour
     {
         if (tachar)
         {
-            BotonArrastrar.GetComponent<Image>().sprite = SpritePresionado;
-        }
-        else
-        {
-            BotonArrastrar.GetComponent<Image>().sprite = SpriteNoPresionado;
-        }
-        if (arrastrar)
-        {
             BotonTachar.GetComponent<Image>().sprite = SpritePresionado;
         }
         else
         {
             BotonTachar.GetComponent<Image>().sprite = SpriteNoPresionado;
+        }
+        if (arrastrar)
+        {
+            BotonArrastrar.GetComponent<Image>().sprite = SpritePresionado;
+        }
+        else
+        {
+            BotonArrastrar.GetComponent<Image>().sprite = SpriteNoPresionado;
         }
     }
 
@@ -548,8 +548,8 @@ public class SND_RTA1_Manager1 : MonoBehaviour
                 intentosOrdenar--;
                 tachar = false;
                 arrastrar = false;
-                BotonArrastrar.GetComponent<Image>().sprite = SpritePresionado;
-                BotonTachar.GetComponent<Image>().sprite = SpritePresionado;
+                BotonArrastrar.GetComponent<Image>().sprite = SpriteNoPresionado;
+                BotonTachar.GetComponent<Image>().sprite = SpriteNoPresionado;
                 // Sets each toy's tachado and enCofre to false and moves it back to Pinicial.
                 resetLista(Seleccionados);
             }

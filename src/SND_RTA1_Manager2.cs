@@ -420,21 +420,21 @@ public class SND_RTA1_Manager2 : MonoBehaviour
         if (tachar)
         {
             
-            BotonArrastrar.GetComponent<Image>().sprite = SpritePresionado;
-        }
-        else
-        {
-           
-            BotonArrastrar.GetComponent<Image>().sprite = SpriteNoPresionado;
-        }
-
-        if (arrastrar)
-        {
             BotonTachar.GetComponent<Image>().sprite = SpritePresionado;
         }
         else
         {
+           
             BotonTachar.GetComponent<Image>().sprite = SpriteNoPresionado;
+        }
+
+        if (arrastrar)
+        {
+            BotonArrastrar.GetComponent<Image>().sprite = SpritePresionado;
+        }
+        else
+        {
+            BotonArrastrar.GetComponent<Image>().sprite = SpriteNoPresionado;
         }
     }
 
@@ -455,8 +455,8 @@ public class SND_RTA1_Manager2 : MonoBehaviour
                
                 tachar = false;
                 arrastrar = false;
-                BotonArrastrar.GetComponent<Image>().sprite = SpritePresionado;
-                BotonTachar.GetComponent<Image>().sprite = SpritePresionado;
+                BotonArrastrar.GetComponent<Image>().sprite = SpriteNoPresionado;
+                BotonTachar.GetComponent<Image>().sprite = SpriteNoPresionado;
                 resetLista(Seleccionados);
           
             }

@@ -466,19 +466,19 @@ public class SND_RTA1_Manager3 : MonoBehaviour
     {
         if (tachar == true)
         {
-            BotonArrastrar.GetComponent<Image>().sprite = SpritePresionado;
-        }
-        else
-        {
-            BotonArrastrar.GetComponent<Image>().sprite = SpriteNoPresionado;
-        }
-        if (arrastrar == true)
-        {
             BotonTachar.GetComponent<Image>().sprite = SpritePresionado;
         }
         else
         {
             BotonTachar.GetComponent<Image>().sprite = SpriteNoPresionado;
+        }
+        if (arrastrar == true)
+        {
+            BotonArrastrar.GetComponent<Image>().sprite = SpritePresionado;
+        }
+        else
+        {
+            BotonArrastrar.GetComponent<Image>().sprite = SpriteNoPresionado;
         }
     }
     public void emepezarDenuevo()
@@ -493,8 +493,8 @@ public class SND_RTA1_Manager3 : MonoBehaviour
                 intentosOrdenar--;
                 tachar = false;
                 arrastrar = false;
-                BotonArrastrar.GetComponent<Image>().sprite = SpritePresionado;
-                BotonTachar.GetComponent<Image>().sprite = SpritePresionado;
+                BotonArrastrar.GetComponent<Image>().sprite = SpriteNoPresionado;
+                BotonTachar.GetComponent<Image>().sprite = SpriteNoPresionado;
                 resetLista(Seleccionados);
             }
             else

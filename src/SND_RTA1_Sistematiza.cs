@@ -94,6 +94,7 @@ public class SND_RTA1_Sistematiza : MonoBehaviour
             case 1:
                 activateObjects(ElementosSlide1, false);
                 contando = false;
+                StopAllCoroutines();
                 break;
             case 2:
                 activateObjects(ElementosSlide2,false);
@@ -110,6 +111,7 @@ public class SND_RTA1_Sistematiza : MonoBehaviour
                 activateObjects(ElementosSlide4,false);
                 activateObjects(Tachas2, false);
                 contando = false;
+                StopAllCoroutines();
                 break;
             case 6:
                 activateObjects(ElementosSlide6, false);
@@ -188,8 +190,8 @@ public class SND_RTA1_Sistematiza : MonoBehaviour
         if (contando & Continue)
         {
             TextoConteo.text = "";
-            // Starts a new coroutine rather than looping in place, and LimpiarCaso's contando =
-            // false is the only way to stop the chain.
+            // Starts a new coroutine rather than looping in place; LimpiarCaso stops the chain
+            // when the slide is left.
             StartCoroutine(contar(tachas, time, textoContar, true));
         }
             

@@ -212,6 +212,9 @@ public class SND_RTA2_AnimInGameManager : MonoBehaviour
         {
             Pause = false;
             TimeForWords = PrevTimeForWords;
+            // A wait begun while paused would last the stretched time, so the line starts again.
+            StopAllCoroutines();
+            TextAnim = StartCoroutine(TextAnimation());
         }
     }
 }

@@ -85,7 +85,8 @@ public class SND_RTA2_Etiquetas : MonoBehaviour
     }
     private void OnMouseDown()
     {
-
+        // A label picked up away from a slot has no slot to swap into.
+        G_LastSpace = null;
         if (B_IsOnRespuesta)
         {
             SND_RTA2_EspacioRes Act = G_EspacioEtiquetas.GetComponent<SND_RTA2_EspacioRes>();

@@ -27,7 +27,7 @@ public class SndRtaTests : Escena
         Host.StartScene("SND_RTA1_Intro", () =>
         {
             dialogo = Con<SND_RTA1_DialogosController>("Dialogo");
-            dialogo.dialogos = new List<string> { "Hola", "Chao" };
+            dialogo.dialogos = new List<string> { "Hola", "Chao", "A#B" };
             Cablear(dialogo);
             dialogo.Boca.AddComponent<Image>();
             Cablear(dialogo.Boca.AddComponent<SND_RTA1_BocaController>());
@@ -52,8 +52,12 @@ public class SndRtaTests : Escena
         Assert.Equal("Hola", dialogo.Texto.text);
         Assert.Same(boca.bocaCerrada, boca.GetComponent<Image>().sprite);
         Clic();
-        Host.Run(1.2f);
-        Assert.Equal("Chao", dialogo.Texto.text);
+        Clic();
+        Host.Run(0.3f);
+        Assert.Equal(("Chao", 1), (dialogo.Texto.text, dialogo.dialogoActual));
+        Clic();
+        Host.Run(1f);
+        Assert.Equal("A\nB", dialogo.Texto.text);
         Assert.False(dialogo.Boton.activeSelf);
         Clic();
         Assert.True(dialogo.Boton.activeSelf);
@@ -199,6 +203,8 @@ public class SndRtaTests : Escena
         pelota.SendMessage("OnMouseDrag");
         Assert.Equal(inicio, pelota.transform.position);
         m2.activaArrastrar(true);
+        Assert.Same(m2.SpritePresionado, m2.BotonArrastrar.GetComponent<Image>().sprite);
+        Assert.Same(m2.SpriteNoPresionado, m2.BotonTachar.GetComponent<Image>().sprite);
         pelota.SendMessage("OnMouseDrag");
         Assert.Equal(1.778f, (pelota.transform.position - inicio).x, 3);
         var cofre = Con<BoxCollider2D>("Cofre");
@@ -284,6 +290,8 @@ public class SndRtaTests : Escena
         Host.Run(1f);
         Assert.Equal(pausado, intro.T_Texto.text);
         intro.StopText();
+        Host.Run(3.55f);
+        Assert.Equal("uno ", intro.T_Texto.text);
         intro.NextText();
         Host.Frame();
         Assert.Equal("a ", intro.T_Texo_02.text);
@@ -299,7 +307,7 @@ public class SndRtaTests : Escena
     public void R2b_las_etiquetas_van_a_los_espacios_numerados_y_se_intercambian()
     {
         SND_RTA2_LevelGameManager lgm = null;
-        SND_RTA2_Etiquetas a = null, b = null;
+        SND_RTA2_Etiquetas a = null, b = null, c = null;
         SND_RTA2_EspacioRes[] espacios = null;
         SND_RTA2_ButtonMetric metrica = null;
         SND_RTA2_CuadroRespuestas cuadro = null;
@@ -314,9 +322,9 @@ public class SndRtaTests : Escena
             espacios = new[] { "0", "1" }.Select(n => Con<SND_RTA2_EspacioRes>(n)).ToArray();
             foreach (var e in espacios) { e.tag = "Level/EspacioF1"; e.gameObject.AddComponent<BoxCollider2D>(); }
             var origen = new GameObject("Origen").transform;
-            (a, b) = (Con<SND_RTA2_Etiquetas>("A"), Con<SND_RTA2_Etiquetas>("B"));
-            (a.I_respuesta, b.I_respuesta) = (5, 7);
-            foreach (var e in new[] { a, b }) e.transform.SetParent(origen);
+            (a, b, c) = (Con<SND_RTA2_Etiquetas>("A"), Con<SND_RTA2_Etiquetas>("B"), Con<SND_RTA2_Etiquetas>("C"));
+            (a.I_respuesta, b.I_respuesta, c.I_respuesta) = (5, 7, 9);
+            foreach (var e in new[] { a, b, c }) e.transform.SetParent(origen);
             metrica = Con<SND_RTA2_ButtonMetric>("Metrica");
             metrica.Metrica = 1;
             cuadro = Con<SND_RTA2_CuadroRespuestas>("Cuadro");
@@ -356,5 +364,15 @@ public class SndRtaTests : Escena
         Host.Run(1.1f);
         b.SendMessage("OnTriggerExit2D", espacios[0].GetComponent<Collider2D>());
         Assert.Same(origenA, b.transform.parent);
+
+        // Taken out of its slot and let go elsewhere, a comes back from its origin: the slot's
+        // new label goes home.
+        a.SendMessage("OnMouseDown");
+        a.SendMessage("OnTriggerExit2D", espacios[1].GetComponent<Collider2D>());
+        a.SendMessage("OnMouseUp");
+        Soltar(c, null, espacios[1]);
+        Soltar(a, null, espacios[1]);
+        Assert.Same(origenA, c.transform.parent);
+        Assert.Same(espacios[1].transform, a.transform.parent);
     }
 }
