@@ -280,7 +280,7 @@ public class EVRARIA_MAS1_RotarObjeto : MonoBehaviour
         while (
                 contador < 120 &&
                 (
-                    Mathf.Abs(transform.rotation.x - Mathf.Abs(angulos.rotation.x)) > 0.0005f ||
+                    Mathf.Abs(Mathf.Abs(transform.rotation.x) - Mathf.Abs(angulos.rotation.x)) > 0.0005f ||
                     (Mathf.Abs(Mathf.Abs(transform.rotation.y) - Mathf.Abs(angulos.rotation.y)) > 0.0005f) ||
                     (Mathf.Abs(Mathf.Abs(transform.rotation.z) - Mathf.Abs(angulos.rotation.z)) > 0.0005f)
                 )

@@ -13,7 +13,7 @@ public class EVRARIA_RTA1_Concluyamos : MonoBehaviour
 
     /// <summary>
     /// From the second-to-last slide or later, jumps to the last slide and disables Avanzar.
-    /// imagenes must not be empty.
+    /// Retroceder is enabled either way. imagenes must not be empty.
     /// </summary>
     public void avanzar(){
         if (position < imagenes.Count-2){
@@ -22,6 +22,7 @@ public class EVRARIA_RTA1_Concluyamos : MonoBehaviour
         }else{
             position = imagenes.Count-1;
             btnAvanzar.GetComponent<Button>().interactable = false;
+            btnRetroceder.GetComponent<Button>().interactable = true;
         }
 
         diapo.sprite = imagenes[position];
@@ -36,6 +37,7 @@ public class EVRARIA_RTA1_Concluyamos : MonoBehaviour
         }else{
             position = 0;
             btnRetroceder.GetComponent<Button>().interactable = false;
+            btnAvanzar.GetComponent<Button>().interactable = true;
         }
 
         diapo.sprite = imagenes[position];

@@ -122,11 +122,12 @@ public class EVRARIA_RTA1_DragController : MonoBehaviour, IBeginDragHandler, IDr
 
     /// <summary>
     /// Runs every physics step while overlapping, so the last qualifying slot becomes DropedObject.
-    /// Neither the piece nor the slot may be fixed, and the slot must be free.
+    /// Neither the piece nor the slot may be fixed, the slot must be free, and a dropped piece keeps
+    /// its slot until it leaves it.
     /// </summary>
     private void OnTriggerStay2D(Collider2D other)
     {
-        if (other.tag == "drop" && !other.GetComponent<EVRARIA_RTA1_Posicionador>().fijo && !this.fijo && !other.GetComponent<EVRARIA_RTA1_Posicionador>().ocupado)
+        if (other.tag == "drop" && !other.GetComponent<EVRARIA_RTA1_Posicionador>().fijo && !this.fijo && !other.GetComponent<EVRARIA_RTA1_Posicionador>().ocupado && !droped)
         {
             canDrop = true;
             DropedObject = other.gameObject;
@@ -143,7 +144,7 @@ public class EVRARIA_RTA1_DragController : MonoBehaviour, IBeginDragHandler, IDr
         {
             canDrop = false;
 
-            if (droped && DropedObject != null)
+            if (droped && DropedObject == other.gameObject)
             {
                 if (DropedObject.GetComponent<EVRARIA_RTA1_Posicionador>().ocupado)
                 {

@@ -27,7 +27,7 @@ public class EVRARIA_RTA_RotarCirculo : MonoBehaviour
     {
         foreach (Transform item in objetosARotar)
         {
-            item.localEulerAngles = new Vector3(item.rotation.x, item.rotation.y, AnguloEnZAlQueRotar);
+            item.localEulerAngles = new Vector3(item.localEulerAngles.x, item.localEulerAngles.y, AnguloEnZAlQueRotar);
         }
 
         EVRARIA_RTA2_BotonRojo.desfaseSegunRot = AnguloEnZAlQueRotar;

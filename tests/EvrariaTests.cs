@@ -242,6 +242,9 @@ public class EvrariaTests : Escena
         Assert.Equal(espacio.transform.position, pieza.transform.position);
         Assert.True(espacio.ocupado);
         Assert.Equal(("EspacioMesa", "mesa", "Silla"), (lvl2.enviadaPosicion, lvl2.enviadaObjeto, lvl2.enviadaArrastrable));
+        pieza.SendMessage("OnTriggerStay2D", espacio3.GetComponent<Collider2D>());
+        pieza.SendMessage("OnTriggerExit2D", espacio3.GetComponent<Collider2D>());
+        Assert.True(espacio.ocupado);
 
         pieza.SendMessage("OnTriggerExit2D", espacio.GetComponent<Collider2D>());
         Assert.False(espacio.ocupado);
@@ -282,6 +285,11 @@ public class EvrariaTests : Escena
         c.retroceder();
         Assert.Same(c.imagenes[0], c.diapo.sprite);
         Assert.False(c.btnRetroceder.GetComponent<Button>().interactable);
+        c.imagenes.RemoveAt(2);
+        c.avanzar();
+        Assert.True(c.btnRetroceder.GetComponent<Button>().interactable);
+        c.retroceder();
+        Assert.True(c.btnAvanzar.GetComponent<Button>().interactable);
     }
 
     [Fact]
