@@ -59,16 +59,16 @@ public class BtnDocumentoController : MonoBehaviour
         Manager = GameObject.Find("ManagerGestor");
         // Throws if no ManagerGestor object exists. Any platform string other than these three
         // leaves ResourcesPath unset.
-        string plataform = Manager.GetComponent<GestorManagerController>().Plataforma;
-        if(plataform == "WINDOWS")
+        string plataforma = Manager.GetComponent<GestorManagerController>().Plataforma;
+        if(plataforma == "WINDOWS")
         {
             ResourcesPath = Application.dataPath + "/Resources/";
-        }else if (plataform == "MAC_OSX")
+        }else if (plataforma == "MAC_OSX")
         {
             ResourcesPath = Application.dataPath + "/Resources/Data/Resources/";
             replaceSpaces = true;
             replaceTildes = true;    
-        }else if(plataform == "LINUX")
+        }else if(plataforma == "LINUX")
         {
            ResourcesPath = Application.dataPath + "/Resources/"; 
         }
@@ -85,16 +85,16 @@ public class BtnDocumentoController : MonoBehaviour
         {
             nombreAUX = RemplazarAcentos(nombreAUX);
         }
-        string CreateFrom = "file://" + ResourcesPath + codigo + "/documentos/" + nombreAUX + ".pdf";
+        string ruta = "file://" + ResourcesPath + codigo + "/documentos/" + nombreAUX + ".pdf";
 
         // Spaces are encoded after the whole URL is built, so spaces inside ResourcesPath are
         // encoded as well.
         if (replaceSpaces)
         {
-            CreateFrom = CreateFrom.Replace(" ", "%20");
+            ruta = ruta.Replace(" ", "%20");
         }
-        Debug.Log("Open " + CreateFrom);
-        Application.OpenURL(CreateFrom);
+        Debug.Log("Open " + ruta);
+        Application.OpenURL(ruta);
     }
 
     // Update is called once per frame

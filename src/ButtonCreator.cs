@@ -14,7 +14,7 @@ public class ButtonCreator : MonoBehaviour
     {
         button.GetComponentInChildren<Text>().text = texto;
         button.GetComponent<ChangeScene>().scene = escena;
-        GameObject uiButton = GameObject.Instantiate(button.gameObject) as GameObject;
+        GameObject uiButton = Instantiate(button.gameObject);
         uiButton.SetActive(true);
         uiButton.transform.SetParent(rootContainer);
         Debug.Log("Creado" + uiButton.name);

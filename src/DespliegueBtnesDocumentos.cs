@@ -43,7 +43,7 @@ public class DespliegueBtnesDocumentos : MonoBehaviour
             documentoBtn.GetComponent<BtnDocumentoController>().nombreDocumento = documento.nombrecorto;
             documentoBtn.GetComponent<BtnDocumentoController>().nombreRecurso = seleccion.nombre;
             documentoBtn.GetComponent<BtnDocumentoController>().codigo = seleccion.codigo;
-            GameObject uiButton = GameObject.Instantiate(documentoBtn.gameObject) as GameObject;
+            GameObject uiButton = Instantiate(documentoBtn);
             uiButton.SetActive(true);
             // Passing false keeps the template's local layout instead of its world position.
             uiButton.transform.SetParent(rootContainer, false);

@@ -20,12 +20,9 @@ public class EjeCurricular : MonoBehaviour
     /// </summary>
     public void Change()
     {
-        bool value = true;
-
         switch (presionado)
         {
-            // The when guard always holds here, because presionado is true in this case.
-            case true when presionado == value:
+            case true:
                 presionado = false;
                 ConjuntoEjes.GetComponent<EjesCurricularesController>().setalrecuadros(true);
                 check();
@@ -46,10 +43,9 @@ public class EjeCurricular : MonoBehaviour
     }
     public void check()
     {
-        bool value = true;
         switch (presionado)
         {
-            case true when presionado == value:
+            case true:
                 gameObject.GetComponent<Image>().sprite = sprPresionado;
                 break;
             case false:

@@ -21,10 +21,10 @@ public class GestorCheckScreenOverandover : MonoBehaviour
 
     public void doccheck()
     {
-        StartCoroutine(Checkthascreen(time));
+        StartCoroutine(CheckScreen(time));
     }
 
-    public IEnumerator Checkthascreen(float tiempo)
+    public IEnumerator CheckScreen(float tiempo)
     {
         yield return new WaitForSeconds(tiempo);
         this.GetComponent<CameraController>().setRatio();

@@ -39,19 +39,19 @@ public class GestorLoadBundle : MonoBehaviour
         }
 
         // principal and every entry in extras are bundle file paths.
-        AssetBundleCreateRequest bundleRquest = AssetBundle.LoadFromFileAsync(principal);
+        AssetBundleCreateRequest bundleRequest = AssetBundle.LoadFromFileAsync(principal);
         // Recorded in the manager, as each extra is below, so the resources list can unload it later.
-        Manager.GetComponent<GestorManagerController>().LoadedBundles.Add(bundleRquest.assetBundle);
-        yield return bundleRquest;
+        Manager.GetComponent<GestorManagerController>().LoadedBundles.Add(bundleRequest.assetBundle);
+        yield return bundleRequest;
 
         if (extras.Count > 0)
         {
             // Extras load one after another, each awaited before the next starts.
             foreach (string extra in extras)
             {
-                AssetBundleCreateRequest bundleRquest2 = AssetBundle.LoadFromFileAsync(extra);
-                Manager.GetComponent<GestorManagerController>().LoadedBundles.Add(bundleRquest2.assetBundle);
-                yield return bundleRquest2;
+                AssetBundleCreateRequest extraRequest = AssetBundle.LoadFromFileAsync(extra);
+                Manager.GetComponent<GestorManagerController>().LoadedBundles.Add(extraRequest.assetBundle);
+                yield return extraRequest;
             }
         }
 

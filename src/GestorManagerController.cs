@@ -4,7 +4,7 @@ using TMPro;
 
 public class GestorManagerController : MonoBehaviour
 {
-    public static GestorManagerController verNivel;
+    public static GestorManagerController instancia;
 
     public int gestorVersion = 1;
     public bool Inicio = true;
@@ -40,13 +40,13 @@ public class GestorManagerController : MonoBehaviour
 
     private void Singleton()
     {
-        if (verNivel == null)
+        if (instancia == null)
         {
-            verNivel = this;
+            instancia = this;
         }
         else
         {
-            if (verNivel != this)
+            if (instancia != this)
             {
                 Destroy(gameObject);
             }

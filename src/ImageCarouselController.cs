@@ -81,7 +81,7 @@ public class ImageCarouselController : MonoBehaviour
                     Debug.Log("Añadir... ");
                     Texture2D Tex = ((DownloadHandlerTexture)uwr.downloadHandler).texture;
                     // The pivot is at the bottom-left corner.
-                    Sprite Spr = Sprite.Create(Tex, new Rect(0.0f, 0.0f, (float)Tex.width, (float)Tex.height), new Vector2(0.0f, 0.0f));
+                    Sprite Spr = Sprite.Create(Tex, new Rect(0.0f, 0.0f, Tex.width, Tex.height), new Vector2(0.0f, 0.0f));
                     if (Spr)
                     {
                         slides.Add(Spr);

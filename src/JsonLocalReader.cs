@@ -149,11 +149,11 @@ public class JsonLocalReader : MonoBehaviour
 
 	public IEnumerator LoadBundle(string dir)
 	{
-		AssetBundleCreateRequest bundleRquest = AssetBundle.LoadFromFileAsync(dir);
-		yield return bundleRquest;
+		AssetBundleCreateRequest bundleRequest = AssetBundle.LoadFromFileAsync(dir);
+		yield return bundleRequest;
 		// Added only after loading completes, even if the load failed. The list is static, so it
 		// is shared by every instance and survives scene changes.
-		assetBundles.Add(bundleRquest.assetBundle);
+		assetBundles.Add(bundleRequest.assetBundle);
 	}
 
 	static List<AssetBundle> assetBundles = new List<AssetBundle>();

@@ -37,7 +37,7 @@ public class LanzadorRecursosTests : Escena
         T desplegador = null;
         Host.StartScene("sc_Recursos", () =>
         {
-            manager = GestorManagerController.verNivel ? GestorManagerController.verNivel : Manager();
+            manager = GestorManagerController.instancia ? GestorManagerController.instancia : Manager();
             mensaje = Mensaje();
             desplegador = Con<T>("Desplegador");
             desplegador.prefabRecuadro = Recuadro();
