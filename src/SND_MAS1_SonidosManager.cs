@@ -6,7 +6,7 @@ using UnityEngine;
 public class SND_MAS1_SonidosManager : MonoBehaviour
 {
 
-    float timerSonidosMonos = 15f;
+    float timerSonidosMonos = timerSonidoMonosConst;
 
     [SerializeField] GameObject sonidoMonoEcho;
     [SerializeField] GameObject sonidoMonoEcho2;

@@ -281,12 +281,12 @@ public class SND_MAS2_GameManager : MonoBehaviour
 
                 if (i<3)
                 {
-                    Transform pos = objetosPertenecientesAlInGame[0].transform.GetChild(i).transform;
+                    Transform pos = objetosPertenecientesAlInGame[0].transform.GetChild(i);
                     pos.localPosition = new Vector3(4.081f - distancia, pos.position.y, pos.position.z);
                 }
                 else
                 {
-                    Transform pos = objetosPertenecientesAlInGame[0].transform.GetChild(i).transform;
+                    Transform pos = objetosPertenecientesAlInGame[0].transform.GetChild(i);
                     pos.localPosition = new Vector3(7.216f - distancia, pos.position.y, pos.position.z);
                 }
                     
@@ -299,12 +299,12 @@ public class SND_MAS2_GameManager : MonoBehaviour
                 objetosPertenecientesAlInGame[0].transform.GetChild(i).GetChild(0).gameObject.SetActive(true);
                 if (i < 3)
                 {
-                    Transform pos = objetosPertenecientesAlInGame[0].transform.GetChild(i).transform;
+                    Transform pos = objetosPertenecientesAlInGame[0].transform.GetChild(i);
                     pos.localPosition = new Vector3(4.081f, pos.position.y, pos.position.z);
                 }
                 else
                 {
-                    Transform pos = objetosPertenecientesAlInGame[0].transform.GetChild(i).transform;
+                    Transform pos = objetosPertenecientesAlInGame[0].transform.GetChild(i);
                     pos.localPosition = new Vector3(7.216f, pos.position.y, pos.position.z);
                 }
 
@@ -450,15 +450,14 @@ public class SND_MAS2_GameManager : MonoBehaviour
         // indexing throws once the list is empty.
         while(posProcesadas.Count < 5)
         {
-            int valorAuxiliar = -1;
-            valorAuxiliar = UnityEngine.Random.Range(0, auxiliar.Count);
-            Debug.Log(valorAuxiliar);
-            posProcesadas.Add(auxiliar[valorAuxiliar]);
-            auxiliar.RemoveAt(valorAuxiliar);
+            int indiceAleatorio = UnityEngine.Random.Range(0, auxiliar.Count);
+            Debug.Log(indiceAleatorio);
+            posProcesadas.Add(auxiliar[indiceAleatorio]);
+            auxiliar.RemoveAt(indiceAleatorio);
 
             
-            rutasGeneradas.Add(auxInt[valorAuxiliar]);
-            auxInt.RemoveAt(valorAuxiliar);
+            rutasGeneradas.Add(auxInt[indiceAleatorio]);
+            auxInt.RemoveAt(indiceAleatorio);
         }
 
         foreach (var item in posProcesadas)
@@ -1506,14 +1505,12 @@ public class SND_MAS2_GameManager : MonoBehaviour
     {
         int valorRetorno = 0;
 
-        int aux = dineroQueMePidenPagar;
         // The fewest pieces for an amount is the sum of its digits, because every denomination is
         // ten times the one below it. Example: 2703 needs 2+7+0+3 = 12 pieces. Amounts of 100000
         // or more would count a sixth digit that has no matching denomination.
         for (int i = dineroQueMePidenPagar; i > 0; i /= 10)
         {
-            aux = i % 10;
-            valorRetorno += aux;
+            valorRetorno += i % 10;
             //LE SACAS EL ULTIMO DIGITO A DINEROQUEMEPIDENPAGAR y SE LO SUMAS A VALORRETORNO
         }
         Debug.Log("La cantidad de billetes a ocupar es : " + valorRetorno);

@@ -520,7 +520,7 @@ namespace MAS1
             // Five rounds are generated while the counter is 0 to 4. After the fifth one the
             // counter is 5, so the next finished round ends the level instead of generating a
             // sixth.
-            if (contadorSituacionActual < 5)
+            if (contadorSituacionActual < situacionesCompletadasMaximo)
             {
 
                 switch (nivelActual)
@@ -1141,7 +1141,7 @@ namespace MAS1
             {
                 listaParaSacarElementos.Add(item);
             }
-            AgregarElementoAleatorioALaLista(5, listaParaSacarElementos, listaARetornar);
+            AgregarElementoAleatorioALaLista(situacionesCompletadasMaximo, listaParaSacarElementos, listaARetornar);
 
             return listaARetornar;
         }
@@ -1301,7 +1301,7 @@ namespace MAS1
                 listaParaSacarElementos.Add(item);
             }
 
-            AgregarElementoAleatorioALaListaSituaciones2(5, listaParaSacarElementos, listaARetornar);
+            AgregarElementoAleatorioALaListaSituaciones2(situacionesCompletadasMaximo, listaParaSacarElementos, listaARetornar);
 
             return listaARetornar;
         }
@@ -1588,7 +1588,7 @@ namespace MAS1
                 listaParaSacarElementos.Add(item);
             }
 
-            AgregarElementoAleatorioALaListaSituaciones3(5, listaParaSacarElementos, listaARetornar);
+            AgregarElementoAleatorioALaListaSituaciones3(situacionesCompletadasMaximo, listaParaSacarElementos, listaARetornar);
 
             return listaARetornar;
         }

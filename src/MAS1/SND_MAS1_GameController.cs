@@ -137,7 +137,7 @@ namespace MAS1
         /// whenever a new round is generated.
         /// </summary>
         private const int numeroDeVecesQueSePuedeMostrarLaImagenMaximos = 2;
-        private int numeroDeVecesQueSePuedeMostrarLaImagenRestantes = 2;
+        private int numeroDeVecesQueSePuedeMostrarLaImagenRestantes = numeroDeVecesQueSePuedeMostrarLaImagenMaximos;
         [SerializeField]
         private GameObject atentosGameObject;
         [SerializeField]
@@ -1214,9 +1214,9 @@ namespace MAS1
         private void InitSituacionesNivel2() {
 			preguntasNivel2 = ElegirSituacionesNivel2(situacionesNivel2);
 
-            foreach(var aja in preguntasNivel2)
+            foreach(var pregunta in preguntasNivel2)
             {
-                Debug.Log(aja.alternativaCorrectaEsLaUno);
+                Debug.Log(pregunta.alternativaCorrectaEsLaUno);
             }
 		}
         private void Nivel2Responder()
