@@ -39,11 +39,11 @@ public class EVRARIA_MAS1_MainMenuBtnsManager : MonoBehaviour
     {
         // GameObject.Find only returns active objects, so an inactive verifier is logged as
         // missing.
-        GameObject verificardorNivel = GameObject.Find("VerificadorNivel");
+        GameObject verificadorNivel = GameObject.Find("VerificadorNivel");
 
-        if(verificardorNivel != null)
+        if(verificadorNivel != null)
         {
-            verificardorNivel.tag = tag;
+            verificadorNivel.tag = tag;
         }
         else
         {

@@ -4,7 +4,7 @@ using TMPro;
 
 public class EVRARIA_MAS1_NivelTransitorio : MonoBehaviour
 {
-    private bool animPistaEnPausa;
+    private bool animEnPausa;
 
     [SerializeField]
     private Animator animNivelTransitorio;
@@ -29,16 +29,16 @@ public class EVRARIA_MAS1_NivelTransitorio : MonoBehaviour
 
     public void PausaOnOffAnimTransitorio()
     {
-        if (!animPistaEnPausa)
+        if (!animEnPausa)
         {
             animNivelTransitorio.speed = 0;
-            animPistaEnPausa = true;
+            animEnPausa = true;
             imagenBtnPausa.sprite = spritesBtnPausa[1];
         }
         else
         {
             animNivelTransitorio.speed = 1;
-            animPistaEnPausa = false;
+            animEnPausa = false;
             imagenBtnPausa.sprite = spritesBtnPausa[0];
         }
 

@@ -23,13 +23,13 @@ public class EVRARIA_MAS1_SistematizacionController : MonoBehaviour
     private Material colorAzulBordeNegro;
 
     /// <summary>
-    /// rotActual tracks the parent's yaw by hand, starting at 38 degrees; it goes from 38 to rot2
+    /// rotActual tracks the parent's yaw by hand, starting at 38 degrees; it goes from 38 to rotRotada
     /// (-134) in steps of 2, which is 86 frames.
     /// </summary>
     private float rotActual = 38f;
     private float rotOriginal = 38f;
 
-    private float rot2 = -134;
+    private float rotRotada = -134;
 
     private bool objetoNoEstaRotado = true;
 
@@ -98,9 +98,8 @@ public class EVRARIA_MAS1_SistematizacionController : MonoBehaviour
         
     }
 
-    IEnumerator Rotar(bool rotacion2)
+    IEnumerator Rotar(bool figuraRotada)
     {
-        bool booleanVerdadero = true;
         ResetearTodasLasCaras();
 
         // Clears the sprite on child 0 of otrosObjetos[1] so no old image shows after the view
@@ -109,15 +108,15 @@ public class EVRARIA_MAS1_SistematizacionController : MonoBehaviour
 
         ApagarObjetos();
 
-        switch (rotacion2)
+        switch (figuraRotada)
         {
             case true:
 
-                // Keeps going while at least 1 degree is left to rot2; 2-degree steps from 38
+                // Keeps going while at least 1 degree is left to rotRotada; 2-degree steps from 38
                 // reach -134 exactly, so no correction is needed.
-                while (rotActual >= rot2 + 1)
+                while (rotActual >= rotRotada + 1)
                 {
-                    contenedorCubos.transform.parent.transform.Rotate(new Vector3(0, -velocidaRot, 0f), Space.Self);
+                    contenedorCubos.transform.parent.Rotate(new Vector3(0, -velocidaRot, 0f), Space.Self);
                     rotActual -= velocidaRot;
                     // One step per frame, so the speed of the turn depends on frame rate.
                     yield return new WaitForEndOfFrame();
@@ -129,7 +128,7 @@ public class EVRARIA_MAS1_SistematizacionController : MonoBehaviour
 
                 while (rotActual <= rotOriginal - 1)
                 {
-                    contenedorCubos.transform.parent.transform.Rotate(0, velocidaRot, 0);
+                    contenedorCubos.transform.parent.Rotate(0, velocidaRot, 0);
                     rotActual += velocidaRot;
                     yield return new WaitForEndOfFrame();
                 }
@@ -141,7 +140,7 @@ public class EVRARIA_MAS1_SistematizacionController : MonoBehaviour
 
         }
 
-        PrenderObjetosSegunVista(rotacion2);
+        PrenderObjetosSegunVista(figuraRotada);
 
     }
 

@@ -96,7 +96,7 @@ public class EVRARIA_MAS2_Etiquetas : MonoBehaviour {
             else
             {
                 transform.parent = G_OriginalParent.transform;
-                NullThing();
+                LiberarEspacio();
             }
         }
     }
@@ -125,7 +125,7 @@ public class EVRARIA_MAS2_Etiquetas : MonoBehaviour {
             transform.parent = GameObject.FindGameObjectWithTag("Level/Canvas").transform;
         }
     }
-    public void NullThing() {
+    public void LiberarEspacio() {
         if (G_EspacioEtiquetas != null)
         {
             G_EspacioEtiquetas.GetComponent<EVRARIA_MAS2_EspacioRes>().G_EtiquetaAct = null;

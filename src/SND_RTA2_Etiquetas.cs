@@ -173,7 +173,7 @@ public class SND_RTA2_Etiquetas : MonoBehaviour
         else
         {
             transform.SetParent(G_OriginalParent.transform);
-            NullThing();
+            LiberarEspacio();
             if (B_IsOnRespuesta)
             {
                 LGM.SelectGrad();
@@ -231,7 +231,7 @@ public class SND_RTA2_Etiquetas : MonoBehaviour
     /// <summary>
     /// Clears the slot's reference to this label and forgets the slot.
     /// </summary>
-    void NullThing()
+    void LiberarEspacio()
     {
         if (G_EspacioEtiquetas != null)
         {
