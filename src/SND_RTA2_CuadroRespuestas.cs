@@ -19,7 +19,7 @@ public class SND_RTA2_CuadroRespuestas : MonoBehaviour
         for (int i = 0;i< G_Preguntas.Length ; i++)
         {
             Preguntas[i] = G_Preguntas[i].GetComponent<SND_RTA2_PreguntasF2>();
-            G_Preguntas[i].gameObject.SetActive(false);
+            G_Preguntas[i].SetActive(false);
         }
     }
 }
