@@ -92,7 +92,7 @@ public class MEDIA_MAS4_GameController : MonoBehaviour
         {
             // Skips the selected node so its highlight colour stays.
             if(i != MEDIA_MAS4_Nodo.nodoSeleccionado)
-            nodosTotales[i].gameObject.GetComponent<SpriteRenderer>().color = Color.white;
+            nodosTotales[i].GetComponent<SpriteRenderer>().color = Color.white;
         }
     }
 
@@ -102,7 +102,7 @@ public class MEDIA_MAS4_GameController : MonoBehaviour
         // positions.
         if (MEDIA_MAS4_Nodo.nodoSeleccionado > -1 && nodosTotales[MEDIA_MAS4_Nodo.nodoSeleccionado].sePuedeCambiarSuEtiqueta == true)
         {
-            nodosTotales[MEDIA_MAS4_Nodo.nodoSeleccionado].gameObject.transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = spritesLugares[etiquetaAColocar];
+            nodosTotales[MEDIA_MAS4_Nodo.nodoSeleccionado].transform.GetChild(0).GetComponent<SpriteRenderer>().sprite = spritesLugares[etiquetaAColocar];
             nodosTotales[MEDIA_MAS4_Nodo.nodoSeleccionado].etiquetaLugarNodo = etiquetaAColocar;
         }
     }

@@ -206,8 +206,8 @@ public class MEDIA_MAS4_Nodo : MonoBehaviour
                     Destroy(nodosDelNodo[1].gameObject);
                 }else if(nodosDelNodo.Count == 1)
                 {
-                    int aux = MEDIA_MAS4_GameController.nodosTotales.FindIndex(x => x.identificadorNodo == nodosDelNodo[0].identificadorNodo);
-                    MEDIA_MAS4_GameController.nodosTotales.RemoveAt(aux);
+                    int indice = MEDIA_MAS4_GameController.nodosTotales.FindIndex(x => x.identificadorNodo == nodosDelNodo[0].identificadorNodo);
+                    MEDIA_MAS4_GameController.nodosTotales.RemoveAt(indice);
 
                     Destroy(nodosDelNodo[0].ramaDelNodo);
                     Destroy(nodosDelNodo[0].gameObject);
@@ -230,7 +230,7 @@ public class MEDIA_MAS4_Nodo : MonoBehaviour
         float posicionProf = 0f;
         // Reads by nodoSeleccionado as a list index, so this only works while identifiers still
         // equal indices.
-        float y = MEDIA_MAS4_GameController.nodosTotales[nodoSeleccionado].gameObject.transform.position.y;
+        float y = MEDIA_MAS4_GameController.nodosTotales[nodoSeleccionado].transform.position.y;
         
         switch (profundidadUsada)
         {

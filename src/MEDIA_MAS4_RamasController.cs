@@ -65,10 +65,10 @@ public class MEDIA_MAS4_RamasController : MonoBehaviour
             listRamas[1] = Instantiate(ramasClass.ramas[indexDeRamaUsada], new Vector3((posDesdeDondeNace.x + transPadre.position.x) / 2, (posDesdeDondeNace.y + transPadre.position.y + 0.2f) / 2 - Mathf.Abs(posDesdeDondeNace.y - transPadre.position.y), 1f), ramasClass.ramas[indexDeRamaUsada].transform.rotation);
             listRamas[1].transform.parent = parentObjetos;
 
-            float auxRot = objetoCreado.transform.eulerAngles.z;
+            float rotZ = objetoCreado.transform.eulerAngles.z;
 
-            float rotacion = (360f - auxRot);
-            Debug.Log(auxRot);
+            float rotacion = 360f - rotZ;
+            Debug.Log(rotZ);
 
             // Creamos un nuevo vector de rotación con el componente modificado.
 
