@@ -186,90 +186,89 @@ public class MEDIA_MAS4_Nivel2_AnimInicial : MonoBehaviour
         lista_11.Add(GameObject.Find("texto_oruga_06"));
         objs.Add(lista_11);
 
-        // This list is added twelfth, so it is index 12, between lista_11 and lista_12. Its name
-        // does not reflect its position. The frame repeats Image_laberinto_02.
-        List<GameObject> lista_70 = new List<GameObject>();
-        lista_70.Add(GameObject.Find("Image_fondoOscuro"));
-        lista_70.Add(GameObject.Find("Image_laberinto_02"));
-        objs.Add(lista_70);
-
+        // The frame repeats Image_laberinto_02.
         List<GameObject> lista_12 = new List<GameObject>();
-        lista_12.Add(GameObject.Find("Image_Alice"));
-        lista_12.Add(GameObject.Find("Image_Oruga"));
-        lista_12.Add(GameObject.Find("Image_CuadroTextoOruga"));
-        lista_12.Add(GameObject.Find("texto_oruga_07"));
+        lista_12.Add(GameObject.Find("Image_fondoOscuro"));
+        lista_12.Add(GameObject.Find("Image_laberinto_02"));
         objs.Add(lista_12);
 
         List<GameObject> lista_13 = new List<GameObject>();
         lista_13.Add(GameObject.Find("Image_Alice"));
         lista_13.Add(GameObject.Find("Image_Oruga"));
-        lista_13.Add(GameObject.Find("Image_CuadroTextoAlicia"));
-        lista_13.Add(GameObject.Find("texto_alicia_04"));
+        lista_13.Add(GameObject.Find("Image_CuadroTextoOruga"));
+        lista_13.Add(GameObject.Find("texto_oruga_07"));
         objs.Add(lista_13);
 
         List<GameObject> lista_14 = new List<GameObject>();
-        lista_14.Add(GameObject.Find("Image_fondoOscuro"));
-        lista_14.Add(GameObject.Find("Image_laberinto_03"));
+        lista_14.Add(GameObject.Find("Image_Alice"));
+        lista_14.Add(GameObject.Find("Image_Oruga"));
+        lista_14.Add(GameObject.Find("Image_CuadroTextoAlicia"));
+        lista_14.Add(GameObject.Find("texto_alicia_04"));
         objs.Add(lista_14);
 
         List<GameObject> lista_15 = new List<GameObject>();
-        lista_15.Add(GameObject.Find("Image_Alice"));
-        lista_15.Add(GameObject.Find("Image_Oruga"));
-        lista_15.Add(GameObject.Find("Image_CuadroTextoOruga"));
-        lista_15.Add(GameObject.Find("texto_oruga_08"));
+        lista_15.Add(GameObject.Find("Image_fondoOscuro"));
+        lista_15.Add(GameObject.Find("Image_laberinto_03"));
         objs.Add(lista_15);
 
         List<GameObject> lista_16 = new List<GameObject>();
-        lista_16.Add(GameObject.Find("Image_fondoOscuro"));
-        lista_16.Add(GameObject.Find("Image_laberinto_04"));
+        lista_16.Add(GameObject.Find("Image_Alice"));
+        lista_16.Add(GameObject.Find("Image_Oruga"));
+        lista_16.Add(GameObject.Find("Image_CuadroTextoOruga"));
+        lista_16.Add(GameObject.Find("texto_oruga_08"));
         objs.Add(lista_16);
 
         List<GameObject> lista_17 = new List<GameObject>();
-        lista_17.Add(GameObject.Find("Image_Alice"));
-        lista_17.Add(GameObject.Find("Image_Oruga"));
-        lista_17.Add(GameObject.Find("Image_CuadroTextoOruga"));
-        lista_17.Add(GameObject.Find("texto_oruga_09"));
+        lista_17.Add(GameObject.Find("Image_fondoOscuro"));
+        lista_17.Add(GameObject.Find("Image_laberinto_04"));
         objs.Add(lista_17);
 
         List<GameObject> lista_18 = new List<GameObject>();
-        lista_18.Add(GameObject.Find("Image_fondoOscuro"));
-        lista_18.Add(GameObject.Find("Image_laberinto_05"));
+        lista_18.Add(GameObject.Find("Image_Alice"));
+        lista_18.Add(GameObject.Find("Image_Oruga"));
+        lista_18.Add(GameObject.Find("Image_CuadroTextoOruga"));
+        lista_18.Add(GameObject.Find("texto_oruga_09"));
         objs.Add(lista_18);
 
         List<GameObject> lista_19 = new List<GameObject>();
-        lista_19.Add(GameObject.Find("Image_Alice"));
-        lista_19.Add(GameObject.Find("Image_Oruga"));
-        lista_19.Add(GameObject.Find("Image_CuadroTextoOruga"));
-        lista_19.Add(GameObject.Find("texto_oruga_10"));
+        lista_19.Add(GameObject.Find("Image_fondoOscuro"));
+        lista_19.Add(GameObject.Find("Image_laberinto_05"));
         objs.Add(lista_19);
 
         List<GameObject> lista_20 = new List<GameObject>();
         lista_20.Add(GameObject.Find("Image_Alice"));
         lista_20.Add(GameObject.Find("Image_Oruga"));
-        lista_20.Add(GameObject.Find("Image_CuadroTextoAlicia"));
-        lista_20.Add(GameObject.Find("texto_alicia_05"));
+        lista_20.Add(GameObject.Find("Image_CuadroTextoOruga"));
+        lista_20.Add(GameObject.Find("texto_oruga_10"));
         objs.Add(lista_20);
 
         List<GameObject> lista_21 = new List<GameObject>();
-        lista_21.Add(GameObject.Find("Image_fondoOscuro"));
-        lista_21.Add(GameObject.Find("Image_laberinto_06"));
+        lista_21.Add(GameObject.Find("Image_Alice"));
+        lista_21.Add(GameObject.Find("Image_Oruga"));
+        lista_21.Add(GameObject.Find("Image_CuadroTextoAlicia"));
+        lista_21.Add(GameObject.Find("texto_alicia_05"));
         objs.Add(lista_21);
+
+        List<GameObject> lista_22 = new List<GameObject>();
+        lista_22.Add(GameObject.Find("Image_fondoOscuro"));
+        lista_22.Add(GameObject.Find("Image_laberinto_06"));
+        objs.Add(lista_22);
 
         // Frames 22 and 23 add the same objects in a different order. The order inside a frame
         // does not matter, because all of them are activated together.
-        List<GameObject> lista_22 = new List<GameObject>();
-        lista_22.Add(GameObject.Find("Image_fondoBlanco"));
-        lista_22.Add(GameObject.Find("Image_cuadroTextoGestion"));
-        lista_22.Add(GameObject.Find("texto_gestionDeClase_01"));
-        lista_22.Add(GameObject.Find("Image_iconoGestionClase"));
-        lista_22.Add(GameObject.Find("Image_laberinto_07"));
-        objs.Add(lista_22);
-
         List<GameObject> lista_23 = new List<GameObject>();
         lista_23.Add(GameObject.Find("Image_fondoBlanco"));
-        lista_23.Add(GameObject.Find("Image_laberinto_07"));
+        lista_23.Add(GameObject.Find("Image_cuadroTextoGestion"));
+        lista_23.Add(GameObject.Find("texto_gestionDeClase_01"));
         lista_23.Add(GameObject.Find("Image_iconoGestionClase"));
+        lista_23.Add(GameObject.Find("Image_laberinto_07"));
         objs.Add(lista_23);
+
+        List<GameObject> lista_24 = new List<GameObject>();
+        lista_24.Add(GameObject.Find("Image_fondoBlanco"));
+        lista_24.Add(GameObject.Find("Image_laberinto_07"));
+        lista_24.Add(GameObject.Find("Image_iconoGestionClase"));
+        objs.Add(lista_24);
 
         // GameObject.Find only returns active objects, so every object must be collected before
         // anything is switched off.
