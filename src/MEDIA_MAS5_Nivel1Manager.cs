@@ -32,7 +32,7 @@ public class MEDIA_MAS5_Nivel1Manager : MonoBehaviour
     private Text txtSobrerero;
 
     //Lista de fichas
-    private GameObject[] fichas = new GameObject[30];
+    private GameObject[] fichas = new GameObject[totalDeCartasQueSePuedenSacar];
 
     [Header("Prefabs fichas:")]
     [SerializeField]
@@ -112,9 +112,9 @@ public class MEDIA_MAS5_Nivel1Manager : MonoBehaviour
             bool ganaAlicia = SacarCartas();
             Vector3 posFinalFicha;
 
-            float yFicha = -0.04f;
+            float pasoEnZ = -0.04f;
             float zFicha = 4;
-            float xFicha = 0.136f;
+            float pasoEnY = 0.136f;
 
             int randomF = Random.Range(0, 2);
 
@@ -122,12 +122,12 @@ public class MEDIA_MAS5_Nivel1Manager : MonoBehaviour
             {
                 // The tokens stack upwards: each one sits 0.136 higher in Y and 0.04 lower in Z.
                 // For example, Alicia's third token (count 2) goes to (-5.15, -2.228, 3.92).
-                posFinalFicha = new Vector3(-5.15f, - 2.5f + (numeroFichasAlicia*xFicha), zFicha + (numeroFichasAlicia * yFicha));
+                posFinalFicha = new Vector3(-5.15f, - 2.5f + (numeroFichasAlicia*pasoEnY), zFicha + (numeroFichasAlicia * pasoEnZ));
                 numeroFichasAlicia++;
             }
             else
             {
-                posFinalFicha = new Vector3(5.15f, -2.5f + (numeroFichasSombrerero * xFicha), zFicha + (numeroFichasSombrerero * yFicha));
+                posFinalFicha = new Vector3(5.15f, -2.5f + (numeroFichasSombrerero * pasoEnY), zFicha + (numeroFichasSombrerero * pasoEnZ));
                 numeroFichasSombrerero++;
             }
 
