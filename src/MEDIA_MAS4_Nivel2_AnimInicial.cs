@@ -254,8 +254,8 @@ public class MEDIA_MAS4_Nivel2_AnimInicial : MonoBehaviour
         lista_22.Add(GameObject.Find("Image_laberinto_06"));
         objs.Add(lista_22);
 
-        // Frames 22 and 23 add the same objects in a different order. The order inside a frame
-        // does not matter, because all of them are activated together.
+        // Frame 24 keeps three of frame 23's objects, added in a different order. The order inside
+        // a frame does not matter, because all of them are activated together.
         List<GameObject> lista_23 = new List<GameObject>();
         lista_23.Add(GameObject.Find("Image_fondoBlanco"));
         lista_23.Add(GameObject.Find("Image_cuadroTextoGestion"));
